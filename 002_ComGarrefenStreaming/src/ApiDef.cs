@@ -1,0 +1,3 @@
+namespace Com.Garrefen.Streaming
+{
+}

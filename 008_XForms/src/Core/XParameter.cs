@@ -1,0 +1,12 @@
+namespace X.Forms.Core
+{
+	/// <summary>
+	/// Composite that holds a single value. Set from XML, the value stays a string, because Parse
+	/// returns null for object.
+	/// </summary>
+	[Register("parameter", RegisterPlatform.Generic)]
+	public class XParameter : Composite
+	{
+		public object Value { get; set; }
+	}
+}
