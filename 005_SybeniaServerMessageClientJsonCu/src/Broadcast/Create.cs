@@ -1,5 +1,4 @@
 using FluentValidation;
-using FluentValidation.Attributes;
 using Sybenia.Server.Message.Client.Json.Current.Payload;
 using Sybenia.Server.Message.Client.Json.Current.Payload.Broadcast;
 using Sybenia.Server.Message.Client.Json.Current.Payload.PlayerVideo;

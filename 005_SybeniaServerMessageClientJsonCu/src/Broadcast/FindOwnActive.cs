@@ -1,6 +1,5 @@
 using System;
 using FluentValidation;
-using FluentValidation.Attributes;
 using Sybenia.Server.Message.Client.Json.Current.Payload.Broadcast;
 
 namespace Sybenia.Server.Message.Client.Json.Current.Broadcast

@@ -1,5 +1,4 @@
 using FluentValidation;
-using FluentValidation.Attributes;
 using Sybenia.Server.Message.Client.Json.Current.Payload.Broadcast;
 
 namespace Sybenia.Server.Message.Client.Json.Current.Broadcast

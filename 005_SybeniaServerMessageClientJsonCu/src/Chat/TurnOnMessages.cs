@@ -1,5 +1,4 @@
 using FluentValidation;
-using FluentValidation.Attributes;
 
 namespace Sybenia.Server.Message.Client.Json.Current.Chat
 {

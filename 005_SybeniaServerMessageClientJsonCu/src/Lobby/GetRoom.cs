@@ -33,7 +33,7 @@ namespace Sybenia.Server.Message.Client.Json.Current.Lobby
         public sealed class OnSuccess : ServerResponse
         {
             public string cmd = "Lobby.getRoomOk";
-            public Room room;
+            public Payload.Lobby.Room room;
         }
 
         private sealed class Validator : AbstractRequestValidator<GetRoom>

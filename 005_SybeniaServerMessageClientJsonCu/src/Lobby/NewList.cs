@@ -32,7 +32,7 @@ namespace Sybenia.Server.Message.Client.Json.Current.Lobby
 
             public int startFrom;
             public int count;
-            public Room[] rooms;
+            public Payload.Lobby.Room[] rooms;
         }
 
         private sealed class Validator : AbstractRequestValidator<NewList>

@@ -45,7 +45,7 @@ namespace Sybenia.Server.Message.Client.Json.Current.Lobby
             public int startFrom;
             public int count;
             public string search;
-            public Room[] rooms;
+            public Payload.Lobby.Room[] rooms;
         }
 
 

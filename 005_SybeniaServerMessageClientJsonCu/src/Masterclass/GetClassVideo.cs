@@ -1,7 +1,6 @@
 using FluentValidation;
 using FluentValidation.Results;
 using Sybenia.Server.Message.Client.Json.Current.Payload.PlayerVideo;
-using Sybenia.Server.Message.Client.Json.Current.Payload.Media;
 using Sybenia.Server.Message.Client.Json.Current.Payload.Masterclass;
 
 namespace Sybenia.Server.Message.Client.Json.Current.Masterclass

@@ -1,7 +1,6 @@
 using System;
 using FluentValidation;
 using FluentValidation.Results;
-using ValidationContext = FluentValidation.ValidationContext;
 
 namespace Sybenia.Server.Message.Client.Json.Current.Player {
     /// <summary>

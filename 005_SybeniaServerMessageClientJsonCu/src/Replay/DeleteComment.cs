@@ -1,3 +1,5 @@
+using FluentValidation;
+
 namespace Sybenia.Server.Message.Client.Json.Current.Replay
 {
     /// <summary>

@@ -1,3 +1,4 @@
+using FluentValidation;
 using System.Collections.Generic;
 using Sybenia.Server.Message.Client.Json.Current.Payload.Comment;
 

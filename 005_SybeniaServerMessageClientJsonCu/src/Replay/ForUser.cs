@@ -1,3 +1,4 @@
+using FluentValidation;
 using Sybenia.Server.Message.Client.Json.Current.Payload.Broadcast;
 using Sybenia.Server.Message.Client.Json.Current.Payload.Player;
 

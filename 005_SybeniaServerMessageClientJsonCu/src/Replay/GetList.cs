@@ -1,3 +1,4 @@
+using FluentValidation;
 using Sybenia.Server.Message.Client.Json.Current.Payload;
 using Sybenia.Server.Message.Client.Json.Current.Payload.Broadcast;
 using Sybenia.Server.Message.Client.Json.Current.Payload.Player;
@@ -26,7 +27,7 @@ namespace Sybenia.Server.Message.Client.Json.Current.Replay
         public int count;
 
         // способ сортировки
-        public SortBy sortBy;
+        public Payload.Replay.SortBy sortBy;
         public SortOrder sortOrder;
 
         public bool withProfiles;
@@ -43,7 +44,7 @@ namespace Sybenia.Server.Message.Client.Json.Current.Replay
             public string listId;
             public int startFrom; // количество трансляций от начала каталога
             public int count;
-            public SortBy sortBy;
+            public Payload.Replay.SortBy sortBy;
             public SortOrder sortOrder;
             public bool withProfiles;
             public bool withTotalCount; // в ответ включать или нет общее количество элементов

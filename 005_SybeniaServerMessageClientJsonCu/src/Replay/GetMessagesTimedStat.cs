@@ -1,3 +1,4 @@
+using FluentValidation;
 using Sybenia.Server.Message.Client.Json.Current.Payload;
 
 namespace Sybenia.Server.Message.Client.Json.Current.Replay

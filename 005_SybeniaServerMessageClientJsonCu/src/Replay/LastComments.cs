@@ -1,3 +1,4 @@
+using FluentValidation;
 using Sybenia.Server.Message.Client.Json.Current.Payload.Comment;
 using Sybenia.Server.Message.Client.Json.Current.Payload.Player;
 using System.Collections.Generic;

@@ -1,3 +1,4 @@
+using FluentValidation;
 using Sybenia.Server.Message.Client.Json.Current.Payload.PlayerVideo;
 
 namespace Sybenia.Server.Message.Client.Json.Current.Replay

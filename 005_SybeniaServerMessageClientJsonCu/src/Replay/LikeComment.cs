@@ -1,4 +1,5 @@
-using us=Sybenia.Server.Message.Client;
+using FluentValidation;
+using us=Sybenia.Server.Message.Client.Json;
 using pco = Sybenia.Server.Message.Client.Json.Current.Payload.Comment;
 
 namespace Sybenia.Server.Message.Client.Json.Current.Replay

@@ -21,7 +21,7 @@ namespace Sybenia.Server.Message.Client.Json.Current.Replay
         public string pattern;
         public int startFrom;
         public int count;
-        public SortBy sortBy;
+        public Payload.Replay.SortBy sortBy;
         public SortOrder sortOrder;
         public bool withTotalCount;
         public bool withProfiles;

@@ -37,7 +37,7 @@ namespace Sybenia.Server.Message.Client.Json.Current.Room
             /// Where the client connects to receive the stream.
             /// </summary>
             public string streamEndpoint;
-            public Broadcast broadcast;
+            public Payload.Broadcast.Broadcast broadcast;
             public bool isOwnerFollowed;
             /// <summary>
             /// Whether the room owner has blocked this user from chatting.
@@ -59,7 +59,7 @@ namespace Sybenia.Server.Message.Client.Json.Current.Room
             /// The error still carries the broadcast, for example to show a room that is
             /// AlreadyClosed.
             /// </summary>
-            public Broadcast broadcast;
+            public Payload.Broadcast.Broadcast broadcast;
         }
     }
 }

@@ -16,7 +16,7 @@ namespace Sybenia.Server.Message.Client.Json.Current.Payload.Broadcast
         public int createdAt;
         public bool commentingDisabled;
         public VideoStat videoStat;
-        public Status status;
+        public Payload.Replay.Status status;
         public int startedAt;
         public int endedAt;
         public int version;
