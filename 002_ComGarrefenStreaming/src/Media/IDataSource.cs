@@ -13,8 +13,9 @@ namespace Com.Garrefen.Streaming.Media
 		string? Name { get; }
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.garrefen.streaming.media']/interface[@name='IDataSource']/method[@name='getSDPTrack' and count(parameter)=0]"
-		[Register ("getSDPTrack", "()Lcom/garrefen/streaming/core/SDPTrack;", "GetGetSDPTrackHandler")]
-		[Register ("setSDPTrack", "(Lcom/garrefen/streaming/core/SDPTrack;)V", "GetSetSDPTrack_Lcom_garrefen_streaming_core_SDPTrack_Handler")]
-		global::Com.Garrefen.Streaming.Core.SDPTrack? SDPTrack { get; set; }
+		global::Com.Garrefen.Streaming.Core.SDPTrack? SDPTrack {
+			[Register ("getSDPTrack", "()Lcom/garrefen/streaming/core/SDPTrack;", "GetGetSDPTrackHandler")] get;
+			[Register ("setSDPTrack", "(Lcom/garrefen/streaming/core/SDPTrack;)V", "GetSetSDPTrack_Lcom_garrefen_streaming_core_SDPTrack_Handler")] set;
+		}
 	}
 }

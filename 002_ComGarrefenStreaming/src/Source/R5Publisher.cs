@@ -14,7 +14,7 @@ namespace Com.Garrefen.Streaming.Source
     /// class exactly, or binding fails at runtime.
     /// </summary>
     [Register ("com/garrefen/streaming/source/R5Publisher", DoNotGenerateAcw = true)]
-    public class R5Publisher : global::Java.Lang.Object, global::Android.Views.ISurfaceHolderCallback, IDataSink
+    public unsafe class R5Publisher : global::Java.Lang.Object, global::Android.Views.ISurfaceHolderCallback, IDataSink
     {
         /// <summary>
         /// Every member access below goes through _members with keys of the form "name.descriptor".
@@ -130,14 +130,12 @@ namespace Com.Garrefen.Streaming.Source
         [Register ("stream")]
         protected R5Stream Stream
         {
-            // This property passes PeerReference where the others pass this; both identify the
-            // same Java object.
-            get { return GetObject<R5Stream> (_members.InstanceFields.GetObjectValue ("stream.Lcom/garrefen/streaming/R5Stream;", PeerReference).Handle, JniHandleOwnership.TransferLocalRef); }
+            get { return GetObject<R5Stream> (_members.InstanceFields.GetObjectValue ("stream.Lcom/garrefen/streaming/R5Stream;", this).Handle, JniHandleOwnership.TransferLocalRef); }
             set
             {
                 var __v = JNIEnv.ToLocalJniHandle (value);
                 try {
-                    _members.InstanceFields.SetValue ("stream.Lcom/garrefen/streaming/R5Stream;", PeerReference, new JniObjectReference (__v));
+                    _members.InstanceFields.SetValue ("stream.Lcom/garrefen/streaming/R5Stream;", this, new JniObjectReference (__v));
                 } finally {
                     JNIEnv.DeleteLocalRef (__v);
                 }

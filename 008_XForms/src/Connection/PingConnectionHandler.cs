@@ -104,8 +104,13 @@ namespace X.Forms.Connection
 			this.mConnection?.Close();
 		}
 
+		/// <summary>
+		/// Expired requests will get no answer, so their ids no longer hold the pings back.
+		/// </summary>
 		public virtual void OnExpired()
 		{
+			PingConnectionHandler.mWaitResponseMessageQueue.Clear();
+
 			this.mConnection?.OnExpired();
 		}
 
@@ -115,7 +120,7 @@ namespace X.Forms.Connection
 
 			PingConnectionHandler.mPingMessages.Clear();
 
-			// Stops the Update loop at its next check, after the next ping is sent.
+			// Stops the Update loop at its next check.
 			this.mIsDisposing = true;
 
 			await Logger.LogAsync($"[PingConnectionHandler] Dispose Instance=[{this.mInstanceId}]!");
@@ -183,6 +188,11 @@ namespace X.Forms.Connection
 
 			while (true)
 			{
+				if (this.mIsFinalizing || this.mIsDisposing)
+				{
+					break;
+				}
+
 				// Pinging is held while a request awaits its answer, so a slow reply is not
 				// mistaken for a dead link.
 				if (PingConnectionHandler.mWaitResponseMessageQueue.Any())
@@ -197,11 +207,6 @@ namespace X.Forms.Connection
 					await Task.Delay(this.mDelay);
 
 					continue;
-				}
-
-				if (this.mIsFinalizing || this.mIsDisposing)
-				{
-					break;
 				}
 
 				// After each ping the loop waits mTimeout, then checks the oldest ping still in

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.IO;
 
-namespace X.Forms.Core
+namespace X.Forms.Core.Framework
 {
 	/// <summary>
 	/// Builds a composite tree from an embedded XML resource in three passes: build, resolve
@@ -62,6 +62,7 @@ namespace X.Forms.Core
 						if (name.Equals(resource, StringComparison.OrdinalIgnoreCase))
 						{
 							resAssembly = assembly;
+							resource = name;
 							break;
 						}
 					}

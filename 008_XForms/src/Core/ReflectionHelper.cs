@@ -143,7 +143,7 @@ namespace X.Forms.Core
 		/// </summary>
 		public object Parse(string str, Type type)
 		{
-			if (typeof(string).GetTypeInfo().IsAssignableFrom(type.GetTypeInfo()))
+			if (type.GetTypeInfo().IsAssignableFrom(typeof(string).GetTypeInfo()))
 			{
 				return str;
 			}

@@ -12,7 +12,13 @@ namespace X.Forms.Core
 
 		AlreadyBought = 2,
 
-		UserCancelled = 3
+		UserCancelled = 3,
+
+		Failure = Error,
+
+		Alredy = AlreadyBought,
+
+		Cancelled = UserCancelled
 	}
 
 	/// <summary>

@@ -17,16 +17,16 @@ namespace X.Forms.Core
 		/// <summary>
 		/// A null action is skipped and not treated as a failure.
 		/// </summary>
-		public static void ShowProcessOperationTime(Action action, string taskName, bool doNotShowDebugInput = false)
+		public static void ShowProcessOperationTime(Action action, string taskName, bool doNotShowDebugInput = false, bool showMilliseconds = true)
 		{
 		    try
 		    {
-		        StartWatching(doNotShowDebugInput);
+		        var watch = StartWatching(doNotShowDebugInput);
 
 		        if (action != null)
 		            action();
 
-		        StopWatching(taskName, doNotShowDebugInput);
+		        StopWatching(watch, taskName, doNotShowDebugInput, showMilliseconds);
 		    }
 		    catch (Exception ex)
 		    {
@@ -40,11 +40,11 @@ namespace X.Forms.Core
 		{
 		    try
 		    {
-		        StartWatching(doNotShowDebugInput);
+		        var watch = StartWatching(doNotShowDebugInput);
 
 		        var result = action();
 
-		        StopWatching(taskName, doNotShowDebugInput);
+		        StopWatching(watch, taskName, doNotShowDebugInput);
 
 		        return result;
 		    }
@@ -60,11 +60,11 @@ namespace X.Forms.Core
 		{
 		    try
 		    {
-		        StartWatching(doNotShowDebugInput);
+		        var watch = StartWatching(doNotShowDebugInput);
 
 		        val = action();
 
-		        StopWatching(taskName, doNotShowDebugInput);
+		        StopWatching(watch, taskName, doNotShowDebugInput);
 		    }
 		    catch (Exception ex)
 		    {
@@ -81,11 +81,11 @@ namespace X.Forms.Core
 		{
 		    try
 		    {
-		        StartWatching(doNotShowDebugInput);
+		        var watch = StartWatching(doNotShowDebugInput);
 
 		        await task;
 
-		        StopWatching(taskName, doNotShowDebugInput);
+		        StopWatching(watch, taskName, doNotShowDebugInput);
 		    }
 		    catch (Exception ex)
 		    {
@@ -97,11 +97,11 @@ namespace X.Forms.Core
 		{
 		    try
 		    {
-		        StartWatching(doNotShowDebugInput);
+		        var watch = StartWatching(doNotShowDebugInput);
 
 		        var result = await task;
 
-		        StopWatching(taskName, doNotShowDebugInput);
+		        StopWatching(watch, taskName, doNotShowDebugInput);
 
 		        return result;
 		    }
@@ -113,12 +113,31 @@ namespace X.Forms.Core
 		    return default(T);
         }
 
-		static void StartWatching(bool doNotShowDebugInput = false)
+		/// <summary>
+		/// A stopwatch per call, because the wrappers nest (Framework.Load times Build, which times
+		/// each node).
+		/// </summary>
+		static Stopwatch StartWatching(bool doNotShowDebugInput = false)
 		{
+			return Stopwatch.StartNew();
 		}
 
-		static void StopWatching(string taskName, bool doNotShowDebugInput = false)
+		/// <summary>
+		/// Logs "taskName: 12 ms" (or "taskName: 0.012 s" without showMilliseconds) unless this call
+		/// or DoNotShowDebugInput says not to.
+		/// </summary>
+		static void StopWatching(Stopwatch watch, string taskName, bool doNotShowDebugInput = false, bool showMilliseconds = true)
 		{
+			watch.Stop();
+
+			if (doNotShowDebugInput || DoNotShowDebugInput)
+				return;
+
+			var elapsed = showMilliseconds
+				? $"{watch.ElapsedMilliseconds} ms"
+				: watch.Elapsed.TotalSeconds.ToString("0.000", System.Globalization.CultureInfo.InvariantCulture) + " s";
+
+			Framework.Logger.LogAsync($"{taskName}: {elapsed}");
 		}
 
 	}

@@ -1,8 +1,7 @@
 namespace X.Forms.Core
 {
 	/// <summary>
-	/// Composite that holds a single value. Set from XML, the value stays a string, because Parse
-	/// returns null for object.
+	/// Composite that holds a single value. Set from XML, the value stays a string.
 	/// </summary>
 	[Register("parameter", RegisterPlatform.Generic)]
 	public class XParameter : Composite

@@ -5,10 +5,8 @@ using X.Forms.Connection;
 
 namespace X.Forms.Core.Connection
 {
-	public abstract class ResponseParser
+	public abstract class ResponseParser : EventInfo
 	{
-		public string Cmd;
-		public abstract void OnParse(string json);
 	}
 
 	public class ResponseParser<T> : ResponseParser

@@ -1,0 +1,8 @@
+// Stand-in for Mono.Android's Android.Hardware.Display.DisplayManager (no Android here): no member is called; it is here because 002 imports
+// namespace Android.Hardware.Display.
+namespace Android.Hardware.Display
+{
+    public sealed partial class DisplayManager
+    {
+    }
+}

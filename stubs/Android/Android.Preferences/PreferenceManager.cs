@@ -1,0 +1,8 @@
+// Stand-in for Mono.Android's Android.Preferences.PreferenceManager (no Android here): no member is called; it is here because 002 imports
+// namespace Android.Preferences.
+namespace Android.Preferences
+{
+    public partial class PreferenceManager
+    {
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in for Mono.Android's Java.IO.ICloseable (no Android here): no member is called; it is here because 002 imports
+// namespace Java.IO.
+namespace Java.IO
+{
+    public partial interface ICloseable
+    {
+    }
+}
