@@ -114,8 +114,12 @@ namespace X.Forms.Connection
 		{
 		}
 
+		/// <summary>
+		/// A socket that is still connecting is closed too, so it keeps no handlers on this instance.
+		/// </summary>
 		public virtual void Dispose()
 		{
+			this.Close();
 		}
 
 		public event Action OnOpened;
