@@ -428,8 +428,8 @@ namespace X.Forms.Droid
 					// The loop walks the whole cost string rather than the current part, so every
 					// part yields the same digits and the first successful parse ends the loop.
 					// Digits, '.' and ',' are kept and everything else is discarded. For example
-					// "1 990 000" gives "1990000", and "990000 RUB" gives "990000". The value is
-					// the raw micros figure, not divided by 1,000,000, and Double.TryParse uses
+					// "1 990 000" gives "1990000", and "990000 RUB" gives "990000". The figure is
+					// in micros, so it is divided by 1,000,000 below, and Double.TryParse uses
 					// the current culture, so the meaning of ',' and '.' depends on the device
 					// locale.
 					foreach (var symbol in cost)
@@ -450,7 +450,7 @@ namespace X.Forms.Droid
                     }
                 }
 
-				return result;
+				return result / 1000000;
 			}
         }
 

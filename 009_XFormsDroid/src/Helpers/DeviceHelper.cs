@@ -127,8 +127,10 @@ namespace X.Forms.Droid.Helpers
 
             // Released whether or not the wait acquired it, so the count can rise above one.
             _executionSync.Release();
-            // The failure callback runs on every completion, including after success.
-            actionFailed?.Invoke();
+            if (!isSuccess)
+            {
+                actionFailed?.Invoke();
+            }
             return isSuccess;
         }
 
@@ -166,7 +168,7 @@ namespace X.Forms.Droid.Helpers
 
         public static Android.Util.DisplayMetrics DisplayMetrics => Android.Content.Res.Resources.System.DisplayMetrics;
 
-        public static int ConvertDpToPixels(double dpValue)
+        public static int ConvertDpToPixels(this double dpValue)
         {
             // The fraction is truncated, so 10.5 dp at density 2.0 gives 21 px, and 10.3 dp gives
             // 20 px, not 21.
