@@ -43,7 +43,7 @@ namespace Sybenia.Mobile.Droid.Native.Extensions
         /// The ExifInterface is built outside the try block, so an error while opening the file
         /// reaches the caller.
         /// </summary>
-        public static int TryGetImageRotation(string fileUrl) {
+        public static int TryGetImageRotation(this string fileUrl) {
             return TryGetImageRotation(new ExifInterface(fileUrl));
         }
 
@@ -51,7 +51,7 @@ namespace Sybenia.Mobile.Droid.Native.Extensions
         /// Same as the path overload: a stream the ExifInterface constructor rejects throws to the
         /// caller.
         /// </summary>
-        public static int TryGetImageRotation(Stream fileUrl) {
+        public static int TryGetImageRotation(this Stream fileUrl) {
             return TryGetImageRotation(new ExifInterface(fileUrl));
         }
 

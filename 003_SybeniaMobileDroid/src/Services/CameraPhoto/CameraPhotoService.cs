@@ -383,7 +383,6 @@ namespace Sybenia.Mobile.Droid.Services.CameraPhoto
             finally
             {
                 bitmap?.Recycle();
-                ms?.Dispose();
                 // Cleared so that the next camera result is not mistaken for gallery content.
                 uri = null;
                 path = null;

@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using Android.Content;
+using Sybenia.Mobile.Core.ServicesPlatform.DeviceInfo;
+
+namespace Sybenia.Mobile.Droid.Services.DeviceInfo
+{
+    /// <summary>
+    /// The app's version and the native actions pages hook, one action per kind: registering a kind again replaces
+    /// its action.
+    /// </summary>
+    public class DeviceInfoService : IDeviceInfoService, IKeyboardListener
+    {
+        private readonly Context context;
+        private readonly Dictionary<NativeAction, Action> nativeActions = new Dictionary<NativeAction, Action>();
+
+        public DeviceInfoService(Context context)
+        {
+            this.context = context;
+        }
+
+        /// <summary>
+        /// The version name of the app's package.
+        /// </summary>
+        public string BuildVersion => context.PackageManager.GetPackageInfo(context.PackageName, 0).VersionName;
+
+        public void RegistrateNativeAction(NativeAction nativeAction, Action action)
+        {
+            nativeActions[nativeAction] = action;
+        }
+
+        public void RemoveNativeAction(NativeAction nativeAction)
+        {
+            nativeActions.Remove(nativeAction);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+// Stand-in for Mono.Android's Android.Graphics.Paint (no Android here): how a Canvas draws a bitmap.
+using System;
+
+namespace Android.Graphics
+{
+    [Flags]
+    public enum PaintFlags
+    {
+        FilterBitmap = 2,
+    }
+
+    public partial class Paint : Java.Lang.Object
+    {
+        public PaintFlags Flags { get; set; }
+    }
+}
