@@ -196,7 +196,7 @@ namespace Java.Interop
                 values[i] = Decode(types[i], args[i]);
             lock (gate)
                 calls.Add(new JavaCall(className, name, signature, self, values));
-            return Default(returns, newObject: true);
+            return JavaLibraries.Answer(className, name, self, values, out object answer) ? answer : Default(returns, newObject: true);
         }
 
         static List<string> Parse(string signature, out string returns)

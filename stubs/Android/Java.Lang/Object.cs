@@ -82,6 +82,10 @@ namespace Java.Lang
 
         public static implicit operator Object(double value) => Box("java/lang/Double", value);
 
+        public static implicit operator Object(bool value) => Box("java/lang/Boolean", value);
+
+        public static explicit operator string(Object value) => value == null ? null : PlainJvm.ValueOf(value.Handle) as string ?? value.ToString();
+
         static Object Box(string className, object value)
         {
             return value == null ? null : new Object(PlainJvm.NewObject(className, value), JniHandleOwnership.TransferLocalRef);

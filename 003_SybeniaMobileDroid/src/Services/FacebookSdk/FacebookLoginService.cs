@@ -270,6 +270,7 @@ namespace Sybenia.Mobile.Droid.Services.FacebookSdk
                 // The stream holds the JPEG recompressed at quality 85, while Base64Data and Bytes
                 // hold the downloaded bytes.
                 await image.CompressAsync(Bitmap.CompressFormat.Jpeg, 85, ms);
+                ms.Position = 0;
                 string base64String
                     = System.Convert.ToBase64String(bytes);
 

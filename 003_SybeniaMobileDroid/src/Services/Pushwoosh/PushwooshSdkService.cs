@@ -76,8 +76,8 @@ namespace Sybenia.Mobile.Droid.Services.Pushwoosh
         {
             try
             {
-                // If Registrate was never called, callback is still null here.
-                PushNotificationsManager.Instance.UnregisterForPushNotifications(callback);
+                // No callback: the registration one would take the SDK's answer for a registration.
+                PushNotificationsManager.Instance.UnregisterForPushNotifications(null);
             }
             catch (Exception ex)
             {

@@ -259,7 +259,7 @@ namespace Sybenia.Mobile.Droid.Services.Red5
 				return;
 			}
 
-			var red5Camera = new R5Camera(cam, mSettingsCamera.Width, mSettingsCamera.Height)
+			var red5Camera = mRed5Camera = new R5Camera(cam, mSettingsCamera.Width, mSettingsCamera.Height)
 			{
 				Orientation = CameraManager.Instance.CamOrientation,
 				Framerate = preferredFps,
@@ -268,7 +268,7 @@ namespace Sybenia.Mobile.Droid.Services.Red5
 
 			mRed5Stream.AttachCamera(red5Camera);
 
-			var red5Micro = new R5Microphone
+			var red5Micro = mRed5Micro = new R5Microphone
 			{
 				BitRate = mSettingsVideo.AudioBitrate
 			};
@@ -478,8 +478,7 @@ namespace Sybenia.Mobile.Droid.Services.Red5
 			else if (R5ConnectionEvent.Close == _event)
 			{
 				IsConnected = false;
-				// The Close event is reported as Running, not as Disconnected.
-				CurrentStreamState = StreamState.Running;
+				CurrentStreamState = StreamState.Disconnected;
 				LiveStreamStateChanged?.Invoke(
 					this, new StreamStateChangedArgs(CurrentStreamState, message));
 			}
@@ -554,7 +553,7 @@ namespace Sybenia.Mobile.Droid.Services.Red5
 				}
 
 				LiveStreamStateChanged?.Invoke(
-					this, new StreamStateChangedArgs(CurrentStreamState, message));
+					this, new StreamStateChangedArgs(CurrentStreamState, message2));
 			}
 			else if (R5ConnectionEvent.StartStreaming == _event)
 			{
