@@ -351,6 +351,7 @@ namespace Sybenia.Mobile.Droid.Services.CameraPhoto
                     ms = await CreateThumbAsync(bitmap, _desiredWidthPx, _desiredHeightPx, ProvideCompressionBitmapFactoryOptions());
                     ms.Seek(0, SeekOrigin.Begin);
                     bitmap = BitmapFactory.DecodeStream(ms);
+                    ms.Seek(0, SeekOrigin.Begin);
                     PrintConsoleHelper.PrintConsole($"~~~~~~~~~~~~~ Done! Size: {bitmap.AllocationByteCount.ToSize(SizeUnits.KB)}");
 
                     var data = ms.ToArray();

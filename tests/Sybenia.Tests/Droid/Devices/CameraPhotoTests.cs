@@ -54,7 +54,6 @@ namespace Sybenia.Tests.Droid.Devices
             var photo = await Within(taking);
             // 400 x 200 turned upright is 200 x 400; the 100 dp box is 300 px at density 3. Both sizes are the scaled ones.
             Assert.Equal((150, 300, 150, 300), (photo.OriginalWidth, photo.OriginalHeight, photo.ScaledWidth, photo.ScaledHeight));
-            photo.Stream.Position = 0;
             var shown = SKBitmap.Decode(photo.Stream);
             Assert.Equal(photo.Bytes, ((MemoryStream)photo.Stream).ToArray());
             Assert.Equal((150, 300), (shown.Width, shown.Height));
