@@ -37,7 +37,6 @@ using Sybenia.Mobile.Droid.Services.DeviceInfo;
 using Sybenia.Mobile.Droid.Services.FacebookSdk;
 using Sybenia.Mobile.Droid.Services.Pushwoosh;
 using Sybenia.Mobile.Droid.Services.Red5;
-using Sybenia.Mobile.Droid.Xamarin.Forms;
 using FFImageLoading.Forms.Platform;
 using Rg.Plugins.Popup;
 using Stripe.Android.Controller;

@@ -8,7 +8,7 @@ namespace Xamarin.Forms
     /// <summary>
     /// Init gives Device its platform services, a main thread and the device's screen.
     /// </summary>
-    public static class Forms
+    public static partial class Forms
     {
         static readonly object sync = new object();
         static MainLooper looper;
@@ -32,6 +32,7 @@ namespace Xamarin.Forms
             Context = activity;
             Device.PlatformServices = new AndroidPlatformServices(looper);
             Device.Info = new AndroidDeviceInfo(activity);
+            Register();
         }
     }
 }

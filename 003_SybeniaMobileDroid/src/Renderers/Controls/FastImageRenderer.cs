@@ -18,6 +18,8 @@ using FrescoAspect = Android.Widget.ImageView.ScaleType;
 using FrescoView = Com.Facebook.Drawee.View.SimpleDraweeView;
 using JObject = Java.Lang.Object;
 
+[assembly: ExportRenderer(typeof(FastImage), typeof(Sybenia.Mobile.Droid.Renderers.Controls.FastImageRenderer))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Controls
 {
     public sealed class FastImageRenderer : ViewRenderer<FastImage, FrescoView>, IControllerListener

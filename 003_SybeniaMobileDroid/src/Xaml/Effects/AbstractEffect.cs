@@ -4,6 +4,8 @@ using X.Forms.Core.Framework;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ResolutionGroupName("Sybenia")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects
 {
     /// <summary>

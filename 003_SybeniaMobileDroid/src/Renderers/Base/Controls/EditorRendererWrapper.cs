@@ -4,6 +4,8 @@ using Sybenia.Mobile.Droid.Xaml.Effects.Hitbox;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(Editor), typeof(Sybenia.Mobile.Droid.Renderers.Base.Controls.EditorRendererWrapper))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Base.Controls
 {
     /// <summary>

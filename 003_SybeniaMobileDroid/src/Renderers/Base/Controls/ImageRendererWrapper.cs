@@ -4,6 +4,8 @@ using Sybenia.Mobile.Droid.Xaml.Effects.Hitbox;
 using System;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Image), typeof(Sybenia.Mobile.Droid.Renderers.Base.Controls.ImageRendererWrapper))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Base.Controls
 {
     /// <summary>

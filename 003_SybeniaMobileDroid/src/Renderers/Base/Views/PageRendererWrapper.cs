@@ -8,6 +8,8 @@ using Sybenia.Mobile.Core.Pages;
 using Sybenia.Mobile.Core.ServicesPlatform.DeviceInfo;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Page), typeof(Sybenia.Mobile.Droid.Renderers.Base.Views.PageRendererWrapper))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Base.Views
 {
     /// <summary>

@@ -4,6 +4,8 @@ using Sybenia.Mobile.Core.XControls;
 using Sybenia.Mobile.Droid.Renderers.Base.Controls;
 using Xamarin.Forms;
 
+[assembly: ExportRenderer(typeof(XEditor), typeof(Sybenia.Mobile.Droid.Renderers.Controls.XControls.XEditorRenderer))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
 {
 	/// <summary>
@@ -14,7 +16,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
 	{
 		public bool _IsFocused { get; private set; }
 
-		XEditor _element;
+		XEditor _element => Element as XEditor;
 
 		Android.Content.Context _context;
 
@@ -39,7 +41,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
 		/// </summary>
 		double _oneLineHeight;
 		int _visibleLines = 1;
-		bool _isFirstLayout;
+		bool _isFirstLayout = true;
 
 		protected override void OnElementPropertyChanged (object sender, System.ComponentModel.PropertyChangedEventArgs args)
 		{

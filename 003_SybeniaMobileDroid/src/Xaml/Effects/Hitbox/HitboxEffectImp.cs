@@ -7,6 +7,8 @@ using Xamarin.Forms.Platform.Android;
 
 using HitboxEffect = Sybenia.Mobile.Core.Xaml.Effects.HitboxEffect;
 
+[assembly: ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.Hitbox.HitboxEffectImp), "HitboxEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.Hitbox
 {
     public class HitboxEffectImp : AbstractEffect<HitboxEffect, VisualElement, Android.Views.View>

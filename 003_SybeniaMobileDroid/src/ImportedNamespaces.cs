@@ -1,0 +1,12 @@
+// Namespaces MainActivity imports and uses nothing of (DESIGN decision 8: they must exist; this is the smallest way).
+namespace Sybenia.Mobile.Core.Models.Base
+{
+}
+
+namespace Sybenia.Mobile.Core.Models.Navigation
+{
+}
+
+namespace Stripe.Android.Controller
+{
+}

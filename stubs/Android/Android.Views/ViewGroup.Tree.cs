@@ -1,0 +1,87 @@
+// Stand-in for Mono.Android's ViewGroup children, focus and touch dispatch (no Android here): a group keeps its child
+// views in order; a touch goes to the topmost child under it (in the child's coordinates), else to the group itself.
+using System;
+using System.Collections.Generic;
+using Android.Content;
+
+namespace Android.Views
+{
+    public partial class ViewGroup : IViewParent
+    {
+        readonly List<View> children = new List<View>();
+
+        public ViewGroup(Context context)
+            : base(context)
+        {
+        }
+
+        public int ChildCount => children.Count;
+
+        public View GetChildAt(int index)
+        {
+            return index >= 0 && index < children.Count ? children[index] : null;
+        }
+
+        public virtual void AddView(View child)
+        {
+            if (child.Parent != null)
+            {
+                throw new InvalidOperationException("The specified child already has a parent. You must call removeView() on the child's parent first.");
+            }
+
+            children.Add(child);
+            child.Parent = this;
+        }
+
+        public virtual void RemoveView(View view)
+        {
+            if (children.Remove(view))
+            {
+                view.Parent = null;
+            }
+        }
+
+        public override View FindFocus()
+        {
+            if (IsFocused)
+            {
+                return this;
+            }
+
+            foreach (var child in children)
+            {
+                var focused = child.FindFocus();
+                if (focused != null)
+                {
+                    return focused;
+                }
+            }
+
+            return null;
+        }
+
+        public override bool DispatchTouchEvent(MotionEvent e)
+        {
+            for (var i = children.Count - 1; i >= 0; i--)
+            {
+                var child = children[i];
+                var x = e.GetX();
+                var y = e.GetY();
+                if (x < child.Left || x >= child.Right || y < child.Top || y >= child.Bottom)
+                {
+                    continue;
+                }
+
+                e.OffsetLocation(-child.Left, -child.Top);
+                var handled = child.DispatchTouchEvent(e);
+                e.OffsetLocation(child.Left, child.Top);
+                if (handled)
+                {
+                    return true;
+                }
+            }
+
+            return OnTouchEvent(e);
+        }
+    }
+}
