@@ -2,6 +2,7 @@ namespace X.Forms.Droid
 {
     using System;
     using System.IO;
+    using System.Threading;
     using System.Threading.Tasks;
     using Android.Content;
     using Helpers;
@@ -17,6 +18,8 @@ namespace X.Forms.Droid
         private const string FILE_NAME = "logger.txt";
         private readonly string documentsPath;
         private readonly Context currentContext;
+        // One write at a time: lines logged together would otherwise open the file at once and be lost.
+        private static readonly SemaphoreSlim writeLock = new SemaphoreSlim(1, 1);
 
         public XStorageWriter(Context context)
         {
@@ -36,7 +39,15 @@ namespace X.Forms.Droid
             // Checks whether write to external storage is available
             if (DeviceHelper.AllPermissionsGranted(permissions, currentContext))
             {
-                await SaveToStorage(message);
+                await writeLock.WaitAsync();
+                try
+                {
+                    await SaveToStorage(message);
+                }
+                finally
+                {
+                    writeLock.Release();
+                }
             }
             else
             {

@@ -1,36 +1,9 @@
-// Stand-in for Mono.Android's View layout members (no Android here): plain, a view keeps its layout params, the size
-// it was measured to (the specs' sizes, mode bits masked) and the place it was laid out at.
+// Stand-in for Mono.Android's View.LayoutParameters (no Android here): plain, a view keeps its layout params.
 namespace Android.Views
 {
     public partial class View
     {
         public virtual ViewGroup.LayoutParams LayoutParameters { get; set; }
-
-        public int MeasuredWidth { get; private set; }
-
-        public int MeasuredHeight { get; private set; }
-
-        public int Left { get; private set; }
-
-        public int Top { get; private set; }
-
-        public int Right { get; private set; }
-
-        public int Bottom { get; private set; }
-
-        public void Measure(int widthMeasureSpec, int heightMeasureSpec)
-        {
-            MeasuredWidth = widthMeasureSpec & 0x00FFFFFF;
-            MeasuredHeight = heightMeasureSpec & 0x00FFFFFF;
-        }
-
-        public void Layout(int l, int t, int r, int b)
-        {
-            Left = l;
-            Top = t;
-            Right = r;
-            Bottom = b;
-        }
     }
 
     public partial class ViewGroup
