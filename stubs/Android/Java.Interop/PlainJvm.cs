@@ -1,8 +1,8 @@
 // Stand-in for the Java VM that Mono.Android reaches through JNI (no JVM here): a plain one. An object is a handle
 // with a class name, a value (a string, a boxed primitive, an array) and fields. Each method call is recorded
-// (class, member, signature, self, arguments) and answers what its return type gives by default: nothing, a zero,
-// or a new object of the declared type. Java calling a managed peer back goes through the connector that the
-// peer's [Register] attribute names, as the Android runtime does.
+// (class, member, signature, self, arguments) and answers what the Java libraries keep (JavaLibraries), else what
+// its return type gives by default: nothing, a zero, or a new object of the declared type. Java calling a managed
+// peer back goes through the connector that the peer's [Register] attribute names, as the Android runtime does.
 using System;
 using System.Collections.Generic;
 using System.Linq;
