@@ -49,6 +49,7 @@ namespace Android.Views
         Up = 1,
         Move = 2,
         Cancel = 3,
+        Mask = 255,
     }
 
     [Flags]

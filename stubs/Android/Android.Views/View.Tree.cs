@@ -71,10 +71,12 @@ namespace Android.Views
         public virtual void Layout(int l, int t, int r, int b)
         {
             var changed = l != Left || t != Top || r != Right || b != Bottom;
+            var oldSize = (Width, Height);
             Left = l;
             Top = t;
             Right = r;
             Bottom = b;
+            if ((Width, Height) != oldSize) OnSizeChanged(Width, Height, oldSize.Width, oldSize.Height);
             OnLayout(changed, l, t, r, b);
             viewTreeObserver?.DispatchOnGlobalLayout();
         }
@@ -129,12 +131,12 @@ namespace Android.Views
 
         public virtual bool DispatchTouchEvent(MotionEvent e)
         {
-            return OnTouchEvent(e);
+            return DispatchTouchToSelf(e);
         }
 
         public virtual bool OnTouchEvent(MotionEvent e)
         {
-            return false;
+            return ClickOnTouch(e);
         }
 
         /// <summary>Android's measure spec: a size and a mode in one int.</summary>

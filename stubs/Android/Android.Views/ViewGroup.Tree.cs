@@ -37,6 +37,7 @@ namespace Android.Views
 
             children.Insert(index < 0 ? children.Count : index, child);
             child.Parent = this;
+            if (IsAttachedToWindow) child.DispatchAttachedToWindow();
         }
 
         public virtual void RemoveView(View view)
@@ -44,6 +45,7 @@ namespace Android.Views
             if (children.Remove(view))
             {
                 view.Parent = null;
+                if (view.IsAttachedToWindow) view.DispatchDetachedFromWindow();
             }
         }
 
@@ -87,7 +89,7 @@ namespace Android.Views
                 }
             }
 
-            return OnTouchEvent(e);
+            return DispatchTouchToSelf(e);
         }
     }
 }

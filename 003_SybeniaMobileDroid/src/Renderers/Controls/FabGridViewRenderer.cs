@@ -21,6 +21,7 @@ using X.Forms.Core.Framework;
 using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
+[assembly: ExportRenderer(typeof(FabGridView), typeof(Sybenia.Mobile.Droid.Renderers.Controls.FabGridViewRenderer))]
 
 namespace Sybenia.Mobile.Droid.Renderers.Controls
 {
@@ -595,7 +596,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
                     Element.UseFirstItemAsHeader ? Element.ItemHeight : double.PositiveInfinity,
                     MeasureFlags.IncludeMargins);
 
-            Layout.LayoutChildIntoBoundingRegion(headerOrFooter, new Rectangle(0, 0, measure.Request.Width, measure.Request.Height));
+            Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(headerOrFooter, new Rectangle(0, 0, measure.Request.Width, measure.Request.Height));
         }
         
         private void CreateAdapter()
@@ -683,15 +684,11 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
                     break;
                 
                 case NotifyCollectionChangedAction.Move:
-                    // Moved positions are looked up by item in the copy made after the change, not
-                    // taken from the event's indices.
+                    // Each moved item goes from its old index to its new one, as the event gives them.
                     for (var i = 0; i < e.NewItems.Count; i++)
                     {
-                        var oldItem = e.OldItems[i];
-                        var newItem = e.NewItems[i];
-
                         if (Element != null)
-                            _adapter.NotifyItemMoved(copy.ToList().GetPosition(oldItem), copy.ToList().GetPosition(newItem));
+                            _adapter.NotifyItemMoved(e.OldStartingIndex + i, e.NewStartingIndex + i);
                     }
 
                     break;

@@ -23,6 +23,7 @@ using Xamarin.Forms.Platform.Android;
 using AComplexUnitType = Android.Util.ComplexUnitType;
 using ARecyclerView = Android.Support.V7.Widget.RecyclerView;
 using View = Android.Views.View;
+[assembly: ExportRenderer(typeof(FabRecycleCollectionView), typeof(Sybenia.Mobile.Droid.Renderers.Controls.FabRecycleCollectionViewRenderer))]
 
 namespace Sybenia.Mobile.Droid.Renderers.Controls
 {

@@ -94,13 +94,13 @@ namespace Sybenia.Mobile.Droid.Native.Controls.GridView
 
             var position = currentHolder.AdapterPosition;
 
-            if (IsPositionHeader(position))
+            if (hasHeader && IsPositionHeader(position))
             {
                 OnHeaderViewRecycled(currentHolder, position);
                 return;
             }
 
-            if (IsPositionFooter(position))
+            if (hasFooter && IsPositionFooter(position))
             {
                 OnFooterViewRecycled(currentHolder, position);
                 return;

@@ -5,6 +5,7 @@ using Android.Support.V7.Widget;
 using Sybenia.Mobile.Core.Controls;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
+using Rect = Android.Graphics.Rect;
 
 
 namespace Sybenia.Mobile.Droid.Native.Controls.GridView

@@ -121,7 +121,7 @@ namespace Sybenia.Mobile.Droid.Native.Controls.GridView
                 start++;
 			}
 
-            _adapter.NotifyItemRangeChanged(start, end);
+            _adapter.NotifyItemRangeChanged(start, end - start + (HasHeader() ? 1 : 0));
         }
 
         void Add(NotifyCollectionChangedEventArgs args)

@@ -14,6 +14,7 @@ using Sybenia.Mobile.Droid.Natives.GridView;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Math = Java.Lang.Math;
+[assembly: ExportRenderer(typeof(GroupPhotoCollectionView), typeof(Sybenia.Mobile.Droid.Renderers.Pages.HomeProfileEdit.View.GroupPhotoCollectionRenderer))]
 
 
 namespace Sybenia.Mobile.Droid.Renderers.Pages.HomeProfileEdit.View
@@ -36,8 +37,8 @@ namespace Sybenia.Mobile.Droid.Renderers.Pages.HomeProfileEdit.View
         private IEnumerable _oldItemSource;
         private bool _isDisposed;
         /// <summary>
-        /// Starts true, since OnAttachedToWindow never sets it back; once detached, element and
-        /// property changes are ignored for good.
+        /// Starts true, so the element set before the first attach builds the grid; while
+        /// detached, element and property changes are ignored.
         /// </summary>
         private bool _isAttached = true;
 
@@ -82,6 +83,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Pages.HomeProfileEdit.View
         protected override void OnAttachedToWindow()
         {
             base.OnAttachedToWindow();
+            _isAttached = true;
             UpdateAdapteAttachedField();
         }
 

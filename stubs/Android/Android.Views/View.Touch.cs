@@ -1,0 +1,84 @@
+// Stand-in for Mono.Android's View touch listener, clicks and enabled state (no Android here): a touch the view itself
+// gets goes to its Touch handlers first (unless disabled), then to OnTouchEvent; a clickable view takes all its
+// touches and, when enabled, a release is a click that reaches its click listener.
+using System;
+
+namespace Android.Views
+{
+    public partial class View
+    {
+        IOnClickListener clickListener;
+
+        public event EventHandler<TouchEventArgs> Touch;
+
+        public bool Enabled { get; set; } = true;
+
+        public bool Clickable { get; set; }
+
+        public void SetOnClickListener(IOnClickListener l)
+        {
+            if (l != null)
+            {
+                Clickable = true;
+            }
+
+            clickListener = l;
+        }
+
+        public bool PerformClick()
+        {
+            clickListener?.OnClick(this);
+            return clickListener != null;
+        }
+
+        /// <summary>What View.dispatchTouchEvent does with a touch for this view itself.</summary>
+        internal bool DispatchTouchToSelf(MotionEvent e)
+        {
+            if (Touch != null && Enabled)
+            {
+                var args = new TouchEventArgs(true, e);
+                Touch(this, args);
+                if (args.Handled)
+                {
+                    return true;
+                }
+            }
+
+            return OnTouchEvent(e);
+        }
+
+        /// <summary>View.onTouchEvent's part for clickable views.</summary>
+        bool ClickOnTouch(MotionEvent e)
+        {
+            if (!Clickable)
+            {
+                return false;
+            }
+
+            if (Enabled && e.Action == MotionEventActions.Up)
+            {
+                PerformClick();
+            }
+
+            return true;
+        }
+
+        public interface IOnClickListener
+        {
+            void OnClick(View v);
+        }
+
+        public class TouchEventArgs : EventArgs
+        {
+            public TouchEventArgs(bool handled, MotionEvent e)
+            {
+                Handled = handled;
+                Event = e;
+            }
+
+            public bool Handled { get; set; }
+
+            public MotionEvent Event { get; }
+        }
+    }
+}

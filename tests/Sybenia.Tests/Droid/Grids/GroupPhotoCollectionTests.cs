@@ -1,0 +1,87 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using Android.Views;
+using Android.Widget;
+using Sybenia.Mobile.Core.Pages.HomeProfileEdit.View;
+using Sybenia.Mobile.Droid.Renderers.Pages.HomeProfileEdit.View;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Sybenia.Tests.Droid.Grids
+{
+    /// <summary>
+    /// The profile's photo grid through GroupPhotoCollectionRenderer: 3 columns of 360 px on the 1080 px screen; a
+    /// tile is square, 15 design units (14.4 here) short of its cells.
+    /// </summary>
+    [Collection("XForms")]
+    public class GroupPhotoCollectionTests : GridTest
+    {
+        class Photo : GroupPhotoCell
+        {
+            public Photo()
+            {
+                View = new BoxView();
+            }
+        }
+
+        static GroupPhotoCollectionView Photos(IList<string> photos) =>
+            new GroupPhotoCollectionView { ItemsSource = photos, ItemTemplate = new DataTemplate(typeof(Photo)), MaxItemsPerRow = 3 };
+
+        static string Shows(Android.Support.V7.Widget.RecyclerView.ViewHolder holder)
+        {
+            var view = holder.ItemView;
+            return $"{((EViewHolder)holder).AViewContainer.XFCell.BindingContext ?? "empty"} {view.Left},{view.Top},{view.Right},{view.Bottom}";
+        }
+
+        [Fact]
+        public void TheFirstPhotoTakesTwoByTwoCells_TheRestOne()
+        {
+            var list = ListIn(Show<GroupPhotoCollectionRenderer>(Photos(new[] { "p0", "p1", "p2", "p3", null })).View);
+
+            Assert.Equal(
+                new[] { "p0 0,0,677,677", "p1 720,0,1037,317", "p2 720,360,1037,677", "p3 0,720,317,1037", "empty 360,720,677,1037" },
+                Shown(list, Shows));
+        }
+
+        [Fact]
+        public void ALongPressedPhotoDraggedOntoAnotherTakesItsPlace_AnEmptyCellDoesNotMove()
+        {
+            var photos = new ObservableCollection<string> { "p0", "p1", "p2", "p3", null };
+            var list = ListIn(Show<GroupPhotoCollectionRenderer>(Photos(photos)).View);
+
+            Touch(MotionEventActions.Down, 500, 900);
+            Touch(MotionEventActions.Move, 500, 900, 600);
+            Touch(MotionEventActions.Move, 150, 850, 700);
+            Touch(MotionEventActions.Up, 150, 850, 800);
+            Assert.Equal(new[] { "p0", "p1", "p2", "p3", null }, photos);
+
+            Touch(MotionEventActions.Down, 300, 300);
+            Touch(MotionEventActions.Move, 300, 300, 400);
+            Touch(MotionEventActions.Move, 880, 500, 450);
+            Assert.Equal(new[] { "p0", "p1", "p2", "p3", null }, photos);
+
+            Touch(MotionEventActions.Down, 300, 300);
+            Touch(MotionEventActions.Move, 300, 300, 600);
+            Touch(MotionEventActions.Move, 880, 500, 700);
+            Touch(MotionEventActions.Up, 880, 500, 800);
+
+            Assert.Equal(new[] { "p1", "p2", "p0", "p3", null }, photos);
+            Assert.Equal(
+                new[] { "p1 0,0,677,677", "p2 720,0,1037,317", "p0 720,360,1037,677", "p3 0,720,317,1037", "empty 360,720,677,1037" },
+                Shown(list, Shows));
+        }
+
+        [Fact]
+        public void ShownAgainAfterBeingTakenOffTheWindow_ItFollowsItsItems()
+        {
+            var photos = Photos(new[] { "p0", "p1" });
+            var renderer = Show<GroupPhotoCollectionRenderer>(photos);
+            Activity.SetContentView(new FrameLayout(Activity));
+            Activity.SetContentView(renderer.View);
+
+            photos.ItemsSource = new[] { "p2" };
+
+            Assert.Equal(new[] { "p2 0,0,677,677" }, Shown(renderer.Control, Shows));
+        }
+    }
+}
