@@ -105,7 +105,7 @@ namespace Xamarin.Forms.Platform.Android
 
         public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint)
         {
-            throw new NotSupportedException("Native sizes are not in this stand-in.");
+            return Platform.GetNativeSize(view, widthConstraint, heightConstraint);
         }
 
         public IIsolatedStorageFile GetUserStoreForApplication()

@@ -24,6 +24,7 @@ namespace Xamarin.Forms.Platform.Android
         public static void SetRenderer(VisualElement bindable, IVisualElementRenderer value)
         {
             bindable.SetValue(RendererProperty, value);
+            bindable.IsPlatformEnabled = value != null;
         }
 
         /// <summary>What renders an element nobody registered a renderer for: a view group holding its children's views.</summary>

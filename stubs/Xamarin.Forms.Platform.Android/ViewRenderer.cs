@@ -1,5 +1,6 @@
 // Stand-in for Xamarin.Forms.Platform.Android's ViewRenderer and PageRenderer (the real assembly needs Android): a view
-// renderer holds one native control, laid out to the renderer's whole size, which its effects get as their Control.
+// renderer holds one native control, laid out to the renderer's whole size, which its effects get as their Control;
+// its element's children get their renderers as any renderer's do (as Forms' AutoPackage).
 using System;
 using Android.Content;
 using AView = Android.Views.View;
@@ -14,13 +15,11 @@ namespace Xamarin.Forms.Platform.Android
         protected ViewRenderer(Context context)
             : base(context)
         {
-            AutoPackage = false;
         }
 
         [Obsolete("Use the constructor that takes a Context.")]
         protected ViewRenderer()
         {
-            AutoPackage = false;
         }
 
         public TNativeView Control { get; private set; }

@@ -1,6 +1,6 @@
 // Stand-in for Xamarin.Forms.Platform.Android's VisualElementRenderer and FormsViewGroup (the real assembly needs
 // Android): a view group rendering one element. It follows the element's property changes, is the provider its
-// effects attach to, and (unless a view renderer) gives each child element a renderer whose view it holds, as children
+// effects attach to, and (unless AutoPackage is off) gives each child element a renderer whose view it holds, as children
 // come and go. Its view goes where its element is laid out, and its children's views go where theirs are.
 using System;
 using System.ComponentModel;

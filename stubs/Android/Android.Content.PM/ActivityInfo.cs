@@ -18,5 +18,6 @@ namespace Android.Content.PM
     public enum ScreenOrientation
     {
         Portrait = 1,
+        Sensor = 4,
     }
 }

@@ -10,7 +10,7 @@ namespace Android.Content
         /// <summary>The device's service of that name; null for one the stand-in device does not have.</summary>
         public virtual Java.Lang.Object GetSystemService(string name)
         {
-            return name == InputMethodService ? InputMethodManager.Device : null;
+            return name == InputMethodService ? InputMethodManager.Device : name == AudioService ? (Java.Lang.Object)Media.AudioManager.Device : null;
         }
     }
 }

@@ -65,7 +65,7 @@ namespace Android.Media
                 : null;
         }
 
-        void Read(Stream stream)
+        void Read(System.IO.Stream stream)
         {
             ReadBoxes(stream, stream.Length);
             if (timescale == 0)
@@ -73,7 +73,7 @@ namespace Android.Media
         }
 
         /// <summary>Boxes: a 32-bit big-endian size (1: a 64-bit one follows the type, 0: to the end) and a 4-letter type.</summary>
-        void ReadBoxes(Stream stream, long end)
+        void ReadBoxes(System.IO.Stream stream, long end)
         {
             var b = new byte[100];
             while (stream.Position + 8 <= end)

@@ -71,10 +71,12 @@ namespace Android.Views
         public virtual void Layout(int l, int t, int r, int b)
         {
             var changed = l != Left || t != Top || r != Right || b != Bottom;
+            var (oldWidth, oldHeight) = (Width, Height);
             Left = l;
             Top = t;
             Right = r;
             Bottom = b;
+            if (Width != oldWidth || Height != oldHeight) OnSizeChanged(Width, Height, oldWidth, oldHeight);
             OnLayout(changed, l, t, r, b);
             viewTreeObserver?.DispatchOnGlobalLayout();
         }
@@ -129,7 +131,7 @@ namespace Android.Views
 
         public virtual bool DispatchTouchEvent(MotionEvent e)
         {
-            return OnTouchEvent(e);
+            return DispatchToSelf(e);
         }
 
         public virtual bool OnTouchEvent(MotionEvent e)

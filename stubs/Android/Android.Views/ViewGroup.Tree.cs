@@ -37,6 +37,7 @@ namespace Android.Views
 
             children.Insert(index < 0 ? children.Count : index, child);
             child.Parent = this;
+            if (IsAttachedToWindow) child.DispatchAttachedToWindow();
         }
 
         public virtual void RemoveView(View view)
@@ -44,6 +45,7 @@ namespace Android.Views
             if (children.Remove(view))
             {
                 view.Parent = null;
+                if (view.IsAttachedToWindow) view.DispatchDetachedFromWindow();
             }
         }
 
@@ -68,6 +70,7 @@ namespace Android.Views
 
         public override bool DispatchTouchEvent(MotionEvent e)
         {
+            if (OnInterceptTouchEvent(e)) return DispatchToSelf(e);
             for (var i = children.Count - 1; i >= 0; i--)
             {
                 var child = children[i];
@@ -87,7 +90,7 @@ namespace Android.Views
                 }
             }
 
-            return OnTouchEvent(e);
+            return DispatchToSelf(e);
         }
     }
 }

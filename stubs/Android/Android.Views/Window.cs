@@ -11,6 +11,7 @@ namespace Android.Views
         public Window(Context context)
         {
             DecorView = new FrameLayout(context);
+            DecorView.DispatchAttachedToWindow();
         }
 
         public View DecorView { get; }

@@ -66,7 +66,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Base
             var pageWidth = context.FromPixels(r - l);
             var pageHeight = context.FromPixels(b - t);
 
-            Layout.LayoutChildIntoBoundingRegion(_content.Element
+            Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(_content.Element
                 , new Rectangle(0, 0, pageWidth, pageHeight));
 
             _content.UpdateLayout();

@@ -7,6 +7,7 @@ using Android.Views;
 using Sybenia.Mobile.Core.Controls;
 using Sybenia.Mobile.Core.Resources;
 using Sybenia.Mobile.Core.Xaml.Extensions;
+using Sybenia.Mobile.Droid.Xaml.Effects;
 using Sybenia.Mobile.Droid.Xaml.Effects.Font;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
@@ -14,6 +15,8 @@ using Label = Xamarin.Forms.Label;
 using Sybenia.Mobile.Droid.Xaml.Effects.Hitbox;
 using AComplexUnitType = Android.Util.ComplexUnitType;
 using AView = Android.Views.View;
+
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Sybenia.Mobile.Core.Controls.AwesomeIcon), typeof(Sybenia.Mobile.Droid.Renderers.Controls.AwesomeIconRenderer))]
 
 namespace Sybenia.Mobile.Droid.Renderers.Controls
 {

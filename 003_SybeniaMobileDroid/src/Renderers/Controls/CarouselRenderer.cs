@@ -12,6 +12,8 @@ using AView = Android.Views.View;
 using AViewGroup = Android.Views.ViewGroup;
 using View = Xamarin.Forms.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Sybenia.Mobile.Core.Controls.Carousel), typeof(Sybenia.Mobile.Droid.Renderers.Controls.CarouselRenderer))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Controls
 {
     /// <summary>
@@ -63,8 +65,8 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
         }
 
         /// <summary>
-        /// The native control is created only once, while the element's events are hooked for every
-        /// new element.
+        /// The native control and its page events are hooked only once, while the element's events
+        /// are hooked for every new element.
         /// </summary>
         protected override void OnElementChanged(ElementChangedEventArgs<Carousel> args)
         {
@@ -74,13 +76,18 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
             {
                 CreateNativeControl();
                 SetNativeControl(_control);
+                _viewPager.PageSelected += PageSelected;
+                _viewPager.PageScrollStateChanged += PageScrollStateChanged;
+                _viewPager.PageScrolled += PageScrolled;
             }
 
-            // Disposing here sets the disposed flag, so later updates, such as UpdateSource,
-            // return early after an element swap.
+            // An element swap lets go of the old element only: the pager stays for the new one.
             if (args.OldElement != null)
-                Dispose(true);
-            
+            {
+                _element.PropertyChanged -= OnPropertyChanged;
+                _element.Dispose();
+            }
+
             if (args.NewElement != null)
             {
                 _element = args.NewElement;
@@ -88,9 +95,6 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
                 _element.PropertyChanged += OnPropertyChanged;
                 ConfigureControl();
                 UpdateSource();
-                _viewPager.PageSelected += PageSelected;
-                _viewPager.PageScrollStateChanged += PageScrollStateChanged;
-                _viewPager.PageScrolled += PageScrolled;
 
                 // InterPageSpacing is in device-independent units; at a density of 2.0 a spacing
                 // of 8 gives a 16 pixel margin.

@@ -10,6 +10,8 @@ using System.ComponentModel;
 using ScrollView = Android.Widget.ScrollView;
 using View = Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Sybenia.Mobile.Core.Pages.Shop.ProductScreen.Views.CustomScrollView), typeof(Sybenia.Mobile.Droid.Renderers.Controls.CustomScrollViewRenderer))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Controls
 {
 	/// <summary>

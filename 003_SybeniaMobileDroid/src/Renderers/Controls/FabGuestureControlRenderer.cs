@@ -9,6 +9,9 @@ using Label = Xamarin.Forms.Label;
 using Sybenia.Mobile.Core.Xaml.Effects;
 using Android.Views;
 using Sybenia.Mobile.Core.Helpers;
+
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Sybenia.Mobile.Core.Controls.FabGuestureControl), typeof(Sybenia.Mobile.Droid.Renderers.Controls.FabGuestureControlRenderer))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Controls
 {
     /// <summary>

@@ -7,6 +7,7 @@ using Sybenia.Mobile.Droid.Native.Extensions;
 using Platform = Xamarin.Forms.Platform.Android.Platform;
 using View = Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Sybenia.Mobile.Core.Navigation.Containers.PageViewContainer), typeof(Sybenia.Mobile.Droid.Renderers.Navigation.PageViewContainerRenderer))]
 
 namespace Sybenia.Mobile.Droid.Renderers.Navigation
 {
@@ -73,7 +74,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Navigation
             Element.Content.Measure(width, double.PositiveInfinity, MeasureFlags.IncludeMargins);
             double height = Element.Height;
 
-            Layout.LayoutChildIntoBoundingRegion(Element.Content, new Xamarin.Forms.Rectangle(0, 0, width, height));
+            Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(Element.Content, new Xamarin.Forms.Rectangle(0, 0, width, height));
 
             // Both dimensions are converted back to pixels and fixed exactly.
             int w = MeasureSpecFactory.MakeMeasureSpec((int)c.ToPixels(width), MeasureSpecMode.Exactly);

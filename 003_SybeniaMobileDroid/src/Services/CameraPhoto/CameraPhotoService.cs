@@ -19,6 +19,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading.Tasks;
 using Debug = System.Diagnostics.Debug;
+using Stream = System.IO.Stream;
 
 using X.Forms.Core.Framework;
 using X.Forms.Droid.Helpers;

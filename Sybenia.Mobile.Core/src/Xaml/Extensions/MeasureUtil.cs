@@ -18,6 +18,20 @@ namespace Sybenia.Mobile.Core.Xaml.Extensions
 
         public static Size ScreenSize { get; private set; }
 
+        /// <summary>
+        /// A size in Forms units rounded to whole screen pixels: up when up, else to the nearest.
+        /// </summary>
+        public static double Round(double value, bool up)
+        {
+            if (ScalingFactor <= 0)
+            {
+                return value;
+            }
+
+            var pixels = value * ScalingFactor;
+            return (up ? System.Math.Ceiling(pixels) : System.Math.Round(pixels)) / ScalingFactor;
+        }
+
         public static void Init(double statusBarHeight, double navigationBarHeight, double scalingFactor, Size screenSize)
         {
             StatusBarHeight = statusBarHeight;

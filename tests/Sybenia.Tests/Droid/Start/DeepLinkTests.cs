@@ -8,7 +8,7 @@ using Sybenia.Mobile.Core.Pages.Broadcast;
 using Sybenia.Mobile.Core.Services.Navigation.External;
 using Sybenia.Mobile.Core.Services.Shop;
 using Sybenia.Mobile.Core.Services.Videos;
-using Sybenia.Mobile.Droid.Renderers.Base.Views;
+using Sybenia.Mobile.Droid.Renderers.Pages.Broadcast;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
 
@@ -27,7 +27,7 @@ namespace Sybenia.Tests.Droid.Start
 
             var page = Assert.IsType<BroadcastPage>(Assert.Single(Pages));
             Assert.Equal("b1", page.StreamId);
-            var renderer = Assert.IsType<PageRendererWrapper>(Platform.GetRenderer(page));
+            var renderer = Assert.IsType<BroadcastPageRenderer>(Platform.GetRenderer(page));
             Assert.Equal((1080, 1920), (renderer.Width, renderer.Height));
 
             main.DispatchNewIntent(View("https://income.streamapp.example/replay/r9"));

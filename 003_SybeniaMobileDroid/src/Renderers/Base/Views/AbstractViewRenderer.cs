@@ -3,6 +3,8 @@ using Android.Content;
 using Xamarin.Forms.Platform.Android;
 using Sybenia.Mobile.Core.Pages;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Sybenia.Mobile.Core.Pages.AbstractView), typeof(Sybenia.Mobile.Droid.Renderers.Base.Views.AbstractViewRenderer))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Base.Views
 {
     /// <summary>

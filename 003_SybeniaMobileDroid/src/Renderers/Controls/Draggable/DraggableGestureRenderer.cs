@@ -14,6 +14,8 @@ using Xamarin.Forms.Platform.Android;
 using RelativeLayout = Android.Widget.RelativeLayout;
 using View = Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Sybenia.Mobile.Core.Pages.DraggableGesture), typeof(Sybenia.Mobile.Droid.Renderers.Controls.Draggable.DraggableGestureRenderer))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Controls.Draggable
 {
     /// <summary>

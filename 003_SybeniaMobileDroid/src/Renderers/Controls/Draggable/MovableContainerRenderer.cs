@@ -7,6 +7,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using PointF = X.Forms.Core.Shared.PointF;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Sybenia.Mobile.Core.Pages.VideoDetails.View.MovableContainer), typeof(Sybenia.Mobile.Droid.Renderers.Controls.Draggable.MovableContainerRenderer))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Controls.Draggable
 {
     /// <summary>

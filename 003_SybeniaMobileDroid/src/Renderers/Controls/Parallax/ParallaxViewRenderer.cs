@@ -8,6 +8,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using View = Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Sybenia.Mobile.Core.Pages.VideoDetails.Tabs.ParallaxView), typeof(Sybenia.Mobile.Droid.Renderers.Controls.Parallax.ParallaxViewRenderer))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Controls.Parallax
 {
     /// <summary>
@@ -78,7 +80,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.Parallax
 
             base.OnElementPropertyChanged(sender, args);
 
-            if (args.PropertyName == Layout.PaddingProperty.PropertyName ||
+            if (args.PropertyName == Xamarin.Forms.Layout.PaddingProperty.PropertyName ||
                 args.PropertyName == ParallaxView.ClipToPaddingProperty.PropertyName)
                 UpdatePadding();
 

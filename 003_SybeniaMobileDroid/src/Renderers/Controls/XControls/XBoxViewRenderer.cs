@@ -11,6 +11,9 @@ using X.Forms.Core.Framework;
 using X.Forms.Droid.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
+using Rect = Android.Graphics.Rect;
+
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Sybenia.Mobile.Core.XControls.XBoxView), typeof(Sybenia.Mobile.Droid.Renderers.Controls.XControls.XBoxViewRenderer))]
 
 namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
 {
@@ -54,15 +57,15 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
 			if (e.PropertyName == XBoxView._CornerRadiusProperty.PropertyName ||
 				e.PropertyName == XBoxView._BorderProperty.PropertyName ||
 				e.PropertyName == XBoxView._BorderColorProperty.PropertyName ||
-				e.PropertyName == BackgroundColorProperty.PropertyName ||
-				e.PropertyName == HeightProperty.PropertyName)
+				e.PropertyName == VisualElement.BackgroundColorProperty.PropertyName ||
+				e.PropertyName == VisualElement.HeightProperty.PropertyName)
 			{
 				SetRadius();
 			}
 
 			if (e.PropertyName == XBoxView._GradientInUseProperty.PropertyName ||
-				e.PropertyName == WidthProperty.PropertyName ||
-				e.PropertyName == HeightProperty.PropertyName)
+				e.PropertyName == VisualElement.WidthProperty.PropertyName ||
+				e.PropertyName == VisualElement.HeightProperty.PropertyName)
 			{
 				ApplyMask();
 			}

@@ -6,6 +6,8 @@ using Sybenia.Mobile.Core.XControls;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Sybenia.Mobile.Core.XControls.XCircleProgress), typeof(Sybenia.Mobile.Droid.Renderers.Controls.XControls.XCircleProgressRenderer))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
 {
 	/// <summary>

@@ -6,6 +6,7 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Android.Widget;
+using RelativeLayout = Android.Widget.RelativeLayout;
 using Com.Google.Android.Exoplayer2;
 using Com.Google.Android.Exoplayer2.Source;
 using Com.Google.Android.Exoplayer2.Source.Dash;
@@ -22,6 +23,8 @@ using Android.Net;
 using Com.Google.Android.Exoplayer2.Util;
 using Com.Google.Android.Exoplayer2.Drm;
 using Java.Lang;
+
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Sybenia.Mobile.Core.XControls.XVideoView), typeof(Sybenia.Mobile.Droid.Renderers.Controls.XControls.XVideoViewRenderer))]
 
 namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
 {

@@ -2,11 +2,12 @@ using Android.Content;
 using Android.Runtime;
 using Sybenia.Mobile.Core.Pages.Broadcast;
 using Sybenia.Mobile.Core.Services.Streaming.Red5;
-using Sybenia.Mobile.Droid.Native.Core;
 using Sybenia.Mobile.Droid.Renderers.Base.Views;
 using Sybenia.Mobile.Droid.Services.Red5;
 using Xamarin.Forms.Platform.Android;
 using PageD = Xamarin.Forms.Page;
+
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Sybenia.Mobile.Core.Pages.Broadcast.BroadcastPage), typeof(Sybenia.Mobile.Droid.Renderers.Pages.Broadcast.BroadcastPageRenderer))]
 
 namespace Sybenia.Mobile.Droid.Renderers.Pages.Broadcast
 {

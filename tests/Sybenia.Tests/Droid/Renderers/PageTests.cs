@@ -1,0 +1,98 @@
+using System.Linq;
+using System.Threading.Tasks;
+using Com.Garrefen.Streaming.View;
+using Java.Interop;
+using Sybenia.Mobile;
+using Sybenia.Mobile.Core.Navigation.Containers;
+using Sybenia.Mobile.Core.Pages;
+using Sybenia.Mobile.Core.Pages.Broadcast;
+using Sybenia.Mobile.Core.Services.Streaming.Red5;
+using Sybenia.Mobile.Core.ServicesPlatform.LiveStream;
+using Sybenia.Mobile.Droid.Renderers.Navigation;
+using Sybenia.Mobile.Droid.Renderers.Pages.Broadcast;
+using Sybenia.Tests.Droid.Start;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
+using Xunit;
+using static Sybenia.Tests.XForms.XFormsFixture;
+using AView = Android.Views.View;
+
+namespace Sybenia.Tests.Droid.Renderers
+{
+    /// <summary>Pages and page-like views in the running app (pushed on its navigation page, so in its window).</summary>
+    [Collection("XForms")]
+    public class PageTests : AppStartTest
+    {
+        class CountingView : AbstractView
+        {
+            public int Appeared;
+            public int Disappeared;
+
+            public override void OnAppearing() => Appeared++;
+
+            public override void OnDisappearing() => Disappeared++;
+        }
+
+        class CountingModel : AbstractViewModel
+        {
+            public int Appeared;
+            public int Disappeared;
+
+            public override void OnAppearing() => Appeared++;
+
+            public override void OnDisappearing() => Disappeared++;
+        }
+
+        [Fact]
+        public async Task APageViewContainerHostsItsPageAndLetsItGoAbstractViewsHearTheirWindowComingAndGoing()
+        {
+            Start();
+            var (told, untold) = (new CountingModel(), new CountingModel());
+            var view = new CountingView { BindingContext = told };
+            var quiet = new CountingView { BindingContext = untold, DoNotNotifyModel = true };
+            var hosted = new ContentPage { Content = new StackLayout { Children = { view, quiet } } };
+            var container = new PageViewContainer { Content = hosted };
+
+            await Application.Current.MainPage.Navigation.PushAsync(new ContentPage { Content = container });
+
+            var renderer = Assert.IsType<PageViewContainerRenderer>(Platform.GetRenderer(container));
+            var page = Platform.GetRenderer(hosted).View;
+            Assert.Same(page, renderer.Control);
+            Assert.Equal((1080, 1920), (page.Width, page.Height));
+            Assert.Equal((1, 0, 1, 0), (view.Appeared, view.Disappeared, told.Appeared, told.Disappeared));
+            Assert.Equal((1, 0), (quiet.Appeared, untold.Appeared));
+
+            container.Content = null;
+
+            Assert.Null(page.Parent);
+            Assert.Equal((1, 1, 1, 1), (view.Appeared, view.Disappeared, told.Appeared, told.Disappeared));
+            Assert.Equal((1, 0), (quiet.Disappeared, untold.Disappeared));
+        }
+
+        [Fact]
+        public async Task ABroadcastPageShowsTheStreamLaysItOutAndResumesItWhenTheAppDoes()
+        {
+            var main = Start();
+            var red5 = FabIoC.Service<IRed5Service>();
+            red5.InitializeConfiguration(
+                new Red5Connection { Host = "127.0.0.1", Port = 8554, ContextName = "live", LicenseKey = "KEY-1", BundleId = "com.sybenia" },
+                new Red5Video { BufferTime = 0.5f, StreamBufferTime = 2 },
+                new Red5Camera { Width = 640, Height = 480, Bitrate = 750 });
+            main.DispatchNewIntent(View("https://streamapp.example/broadcast/b7"));
+            var renderer = Assert.IsType<BroadcastPageRenderer>(Platform.GetRenderer(Assert.IsType<BroadcastPage>(Assert.Single(Pages))));
+
+            await red5.ExecuteStreamAsync(StreamBehaviorType.Subscribe, "b7");
+            Assert.True(await WaitUntil(() => renderer.GetChildAt(0) is R5VideoView));
+            var video = Assert.IsType<R5VideoView>(renderer.GetChildAt(0));
+            renderer.Measure(AView.MeasureSpec.MakeMeasureSpec(720, Android.Views.MeasureSpecMode.Exactly), AView.MeasureSpec.MakeMeasureSpec(1280, Android.Views.MeasureSpecMode.Exactly));
+            renderer.Layout(0, 0, 720, 1280);
+            Assert.Equal((720, 1280, 720, 1280), (video.MeasuredWidth, video.MeasuredHeight, video.Width, video.Height));
+
+            int Plays() => PlainJvm.Calls.Count(c => c.Member == "play" && Equals(c.Args[0], "b7"));
+            Assert.Equal(1, Plays());
+            main.DispatchPause();
+            main.DispatchResume();
+            Assert.True(await WaitUntil(() => Plays() == 2));
+        }
+    }
+}
