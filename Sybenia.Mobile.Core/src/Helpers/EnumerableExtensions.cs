@@ -53,10 +53,15 @@ namespace Sybenia.Mobile.Core.Helpers
         }
 
         /// <summary>
-        /// A new list of the items, which the caller may change without touching the source.
+        /// A new list of the items, which the caller may change without touching the source; null for no source.
         /// </summary>
         public static IList ToList(this IEnumerable source)
         {
+            if (source == null)
+            {
+                return null;
+            }
+
             var list = new ArrayList();
             foreach (var item in source)
             {

@@ -1,6 +1,7 @@
 // Stand-in for Mono.Android's View touch listener, clicks and enabled state (no Android here): a touch the view itself
 // gets goes to its Touch handlers first (unless disabled), then to OnTouchEvent; a clickable view takes all its
-// touches and, when enabled, a release is a click that reaches its click listener.
+// touches and, when enabled, a release is a click that reaches its click listener. A group that intercepts a touch
+// takes it from its children; a generic motion goes to the GenericMotion handlers.
 using System;
 
 namespace Android.Views
@@ -10,6 +11,8 @@ namespace Android.Views
         IOnClickListener clickListener;
 
         public event EventHandler<TouchEventArgs> Touch;
+
+        public event EventHandler<GenericMotionEventArgs> GenericMotion;
 
         public bool Enabled { get; set; } = true;
 
@@ -63,6 +66,13 @@ namespace Android.Views
             return true;
         }
 
+        public bool DispatchGenericMotionEvent(MotionEvent e)
+        {
+            var args = new GenericMotionEventArgs(true, e);
+            GenericMotion?.Invoke(this, args);
+            return GenericMotion != null && args.Handled;
+        }
+
         public interface IOnClickListener
         {
             void OnClick(View v);
@@ -80,5 +90,23 @@ namespace Android.Views
 
             public MotionEvent Event { get; }
         }
+
+        public class GenericMotionEventArgs : EventArgs
+        {
+            public GenericMotionEventArgs(bool handled, MotionEvent e)
+            {
+                Handled = handled;
+                Event = e;
+            }
+
+            public bool Handled { get; set; }
+
+            public MotionEvent Event { get; }
+        }
+    }
+
+    public sealed partial class MotionEvent
+    {
+        public MotionEventActions ActionMasked => Action;
     }
 }

@@ -1,31 +1,61 @@
-// Stand-in for Mono.Android's window attachment of views (no Android here): a window's decor view is attached from
-// the start; a view added to an attached group is attached with all its children (OnAttachedToWindow), and detached
-// as it is removed (OnDetachedFromWindow).
+// Stand-in for Mono.Android's View window attachment and configuration (no Android here): a view is in a window while
+// its tree hangs from a window's decor view; it hears when it comes in (OnAttachedToWindow, its parent first) and
+// goes out (OnDetachedFromWindow, its children first), and only then has the window's Handler.
+using Android.Content.Res;
+using Android.OS;
+
 namespace Android.Views
 {
     public partial class View
     {
+        static Handler windowHandler;
+
         public bool IsAttachedToWindow { get; private set; }
 
-        internal void DispatchAttachedToWindow()
+        /// <summary>The window's (main thread's) handler; null while not in a window.</summary>
+        public Handler Handler => IsAttachedToWindow ? windowHandler ?? (windowHandler = new Handler()) : null;
+
+        internal virtual void DispatchAttachedToWindow()
         {
             IsAttachedToWindow = true;
             OnAttachedToWindow();
-            for (var i = 0; i < (this as ViewGroup)?.ChildCount; i++)
+        }
+
+        internal virtual void DispatchDetachedFromWindow()
+        {
+            OnDetachedFromWindow();
+            IsAttachedToWindow = false;
+        }
+
+        public virtual void DispatchConfigurationChanged(Configuration newConfig)
+        {
+            OnConfigurationChanged(newConfig);
+        }
+
+        protected virtual void OnConfigurationChanged(Configuration newConfig)
+        {
+        }
+    }
+
+    public partial class ViewGroup
+    {
+        internal override void DispatchAttachedToWindow()
+        {
+            base.DispatchAttachedToWindow();
+            foreach (var child in children.ToArray())
             {
-                ((ViewGroup)this).GetChildAt(i).DispatchAttachedToWindow();
+                child.DispatchAttachedToWindow();
             }
         }
 
-        internal void DispatchDetachedFromWindow()
+        internal override void DispatchDetachedFromWindow()
         {
-            for (var i = 0; i < (this as ViewGroup)?.ChildCount; i++)
+            foreach (var child in children.ToArray())
             {
-                ((ViewGroup)this).GetChildAt(i).DispatchDetachedFromWindow();
+                child.DispatchDetachedFromWindow();
             }
 
-            IsAttachedToWindow = false;
-            OnDetachedFromWindow();
+            base.DispatchDetachedFromWindow();
         }
     }
 }

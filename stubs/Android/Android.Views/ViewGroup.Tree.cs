@@ -70,6 +70,7 @@ namespace Android.Views
 
         public override bool DispatchTouchEvent(MotionEvent e)
         {
+            if (OnInterceptTouchEvent(e)) return DispatchTouchToSelf(e);
             for (var i = children.Count - 1; i >= 0; i--)
             {
                 var child = children[i];
