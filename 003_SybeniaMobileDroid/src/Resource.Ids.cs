@@ -5,6 +5,15 @@ namespace Sybenia.Mobile.Droid
     /// </summary>
     public partial class Resource
     {
+        public partial class Drawable
+        {
+            // Resources/drawable/placeholder.png: what an image shows until its own is loaded
+            public const int placeholder = 2130837504;
+
+            // Resources/drawable/frame.9.png: a nine-patch frame that stretches in its middle
+            public const int frame = 2130837505;
+        }
+
         public partial class String
         {
             // Resources/values/strings.xml

@@ -1,5 +1,6 @@
 // Stand-in for Xamarin.Forms.Platform.Android's Platform renderer lookup (the real one needs Android): an element gets
-// the renderer registered for its type or the nearest base type, else a plain one, and keeps it.
+// the renderer registered for its type or the nearest base type, else a plain one, and keeps it (a rendered element is
+// platform-enabled: Forms lays out a layout's children only when all are).
 using Android.Content;
 using Xamarin.Forms.Internals;
 
@@ -7,7 +8,7 @@ namespace Xamarin.Forms.Platform.Android
 {
     public static partial class Platform
     {
-        internal static readonly BindableProperty RendererProperty = BindableProperty.CreateAttached("Renderer", typeof(IVisualElementRenderer), typeof(Platform), null);
+        internal static readonly BindableProperty RendererProperty = BindableProperty.CreateAttached("Renderer", typeof(IVisualElementRenderer), typeof(Platform), null, propertyChanged: (b, o, n) => ((VisualElement)b).IsPlatformEnabled = n != null);
 
         public static IVisualElementRenderer CreateRendererWithContext(VisualElement element, Context context)
         {

@@ -2,7 +2,7 @@ using System.Threading.Tasks;
 
 namespace Sybenia.Mobile.Core.Helpers
 {
-    public static class FabHelper
+    public static partial class FabHelper
     {
         /// <summary>
         /// Lets a task run on without awaiting it; a fault it ends with is observed, so it never reaches the

@@ -2,7 +2,7 @@
 // recycled bitmap gives its pixels back.
 namespace Android.Graphics.Drawables
 {
-    public partial class BitmapDrawable : Java.Lang.Object
+    public partial class BitmapDrawable : Drawable
     {
         public BitmapDrawable(Bitmap bitmap)
         {

@@ -67,15 +67,18 @@ namespace Android.Views
             return MeasureSpec.GetMode(measureSpec) == MeasureSpecMode.Unspecified ? size : MeasureSpec.GetSize(measureSpec);
         }
 
-        /// <summary>Places the view in its parent, then its OnLayout runs and its tree's layout listeners hear of it.</summary>
+        /// <summary>Places the view in its parent, then its OnLayout runs and its layout change and tree's layout listeners hear of it.</summary>
         public virtual void Layout(int l, int t, int r, int b)
         {
+            var (oldLeft, oldTop, oldRight, oldBottom) = (Left, Top, Right, Bottom);
             var changed = l != Left || t != Top || r != Right || b != Bottom;
             Left = l;
             Top = t;
             Right = r;
             Bottom = b;
             OnLayout(changed, l, t, r, b);
+            if (changed)
+                OnLayoutChange(l, t, r, b, oldLeft, oldTop, oldRight, oldBottom);
             viewTreeObserver?.DispatchOnGlobalLayout();
         }
 
@@ -129,7 +132,7 @@ namespace Android.Views
 
         public virtual bool DispatchTouchEvent(MotionEvent e)
         {
-            return OnTouchEvent(e);
+            return ListenerTook(e) || OnTouchEvent(e);
         }
 
         public virtual bool OnTouchEvent(MotionEvent e)

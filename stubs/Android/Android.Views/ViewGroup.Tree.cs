@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android's ViewGroup children, focus and touch dispatch (no Android here): a group keeps its child
-// views in order; a touch goes to the topmost child under it (in the child's coordinates), else to the group itself.
+// views in order; a touch goes to the topmost child under it (in the child's coordinates), else to the group itself (its touch
+// listener first).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -87,7 +88,7 @@ namespace Android.Views
                 }
             }
 
-            return OnTouchEvent(e);
+            return ListenerTook(e) || OnTouchEvent(e);
         }
     }
 }

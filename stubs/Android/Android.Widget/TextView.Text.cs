@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's TextView text, size, font and lines (no Android here): a text view keeps what is set and
 // measures its text in the stand-in's font: a line is 1.2 text sizes high, a character half a text size wide, and the
-// text wraps at the width its measure spec allows.
+// text wraps at the width its measure spec allows; its layout then has those lines, up to MaxLines.
 using System;
 using System.Linq;
 using Android.Content;
@@ -72,6 +72,7 @@ namespace Android.Widget
             };
             var lines = paragraphs.Sum(p => width <= 0 ? 1 : Math.Max(1, (int)Math.Ceiling(p.Length * charWidth / width)));
             var height = Math.Clamp(lines, MinLines, MaxLines) * (int)Math.Ceiling(TextSize * 1.2f);
+            Layout = new Text.Layout(Math.Min(lines, MaxLines));
             var heightMode = MeasureSpec.GetMode(heightMeasureSpec);
             if (heightMode != MeasureSpecMode.Unspecified)
             {
@@ -84,6 +85,7 @@ namespace Android.Widget
         public enum BufferType
         {
             Normal = 0,
+            Spannable = 1,
         }
     }
 }

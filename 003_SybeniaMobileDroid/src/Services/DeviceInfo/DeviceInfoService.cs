@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using Android.App;
 using Android.Content;
+using Android.Views.InputMethods;
 using Sybenia.Mobile.Core.ServicesPlatform.DeviceInfo;
 
 namespace Sybenia.Mobile.Droid.Services.DeviceInfo
@@ -32,6 +34,17 @@ namespace Sybenia.Mobile.Droid.Services.DeviceInfo
         public void RemoveNativeAction(NativeAction nativeAction)
         {
             nativeActions.Remove(nativeAction);
+        }
+
+        /// <summary>
+        /// Hides the keyboard from the window and takes the focus from the view that has it.
+        /// </summary>
+        public void HideKeyboard()
+        {
+            var focused = (context as Activity)?.CurrentFocus;
+            var inputMethods = (InputMethodManager)context.GetSystemService(Context.InputMethodService);
+            inputMethods.HideSoftInputFromWindow(focused?.WindowToken, HideSoftInputFlags.None);
+            focused?.ClearFocus();
         }
     }
 }

@@ -5,5 +5,9 @@ namespace Sybenia.Mobile.Core.ServicesPlatform.DeviceInfo
     /// </summary>
     public interface IKeyboardListener
     {
+        /// <summary>
+        /// Hides the soft keyboard, if it shows.
+        /// </summary>
+        void HideKeyboard();
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using Xamarin.Forms;
 
 namespace Sybenia.Mobile.Core.Xaml.Extensions
@@ -24,6 +25,20 @@ namespace Sybenia.Mobile.Core.Xaml.Extensions
             NavigationBarHeight = navigationBarHeight;
             ScalingFactor = scalingFactor;
             ScreenSize = screenSize;
+        }
+
+        /// <summary>
+        /// The Forms units nearest to a whole number of pixels (the next one up when roundUp).
+        /// </summary>
+        public static double Round(double value, bool roundUp)
+        {
+            if (ScalingFactor <= 0)
+            {
+                return value;
+            }
+
+            var pixels = value * ScalingFactor;
+            return (roundUp ? Math.Ceiling(pixels) : Math.Round(pixels)) / ScalingFactor;
         }
     }
 }

@@ -8,6 +8,8 @@ using Sybenia.Mobile.Droid.Native.Extensions;
 using Sybenia.Mobile.Droid.Xaml.Effects.Hitbox;
 
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.AbsoluteLayout), typeof(Sybenia.Mobile.Droid.Renderers.Base.Containers.AbsoluteLayoutRendererWrapper))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Base.Containers
 {
     /// <summary>

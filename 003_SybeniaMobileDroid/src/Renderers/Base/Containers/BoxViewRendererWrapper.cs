@@ -4,6 +4,8 @@ using Android.Content;
 using Xamarin.Forms;
 
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.BoxView), typeof(Sybenia.Mobile.Droid.Renderers.Base.Containers.BoxViewRendererWrapper))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Base.Containers
 {
     /// <summary>

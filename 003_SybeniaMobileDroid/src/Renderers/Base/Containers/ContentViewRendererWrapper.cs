@@ -5,6 +5,8 @@ using Xamarin.Forms;
 using Android.Content;
 using Android.Views;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.ContentView), typeof(Sybenia.Mobile.Droid.Renderers.Base.Containers.ContentViewRendererWrapper))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Base.Containers
 {
     /// <summary>

@@ -5,6 +5,8 @@ using Xamarin.Forms;
 using Android.Content;
 
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Grid), typeof(Sybenia.Mobile.Droid.Renderers.Base.Containers.GridRendererWrapper))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Base.Containers
 {
     /// <summary>

@@ -6,6 +6,8 @@ using Android.Content;
 using Android.Views;
 using Sybenia.Mobile.Core.XControls;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.ScrollView), typeof(Sybenia.Mobile.Droid.Renderers.Base.Containers.ScrollViewRendererWrapper))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Base.Containers
 {
     /// <summary>

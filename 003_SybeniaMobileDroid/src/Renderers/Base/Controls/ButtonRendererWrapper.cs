@@ -7,6 +7,8 @@ using Android.Content;
 using Sybenia.Mobile.Droid.Xaml.Effects.Hitbox;
 
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Button), typeof(Sybenia.Mobile.Droid.Renderers.Base.Controls.ButtonRendererWrapper))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Base.Controls
 {
     /// <summary>

@@ -6,6 +6,8 @@ using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Entry), typeof(Sybenia.Mobile.Droid.Renderers.Base.Controls.EntryRendererWrapper))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Base.Controls
 {
     /// <summary>

@@ -3,6 +3,8 @@ using Android.Runtime;
 using Sybenia.Mobile.Droid.Xaml.Effects.Hitbox;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Xamarin.Forms.Label), typeof(Sybenia.Mobile.Droid.Renderers.Base.Controls.LabelRendererWrapper))]
+
 namespace Sybenia.Mobile.Droid.Renderers.Base.Controls
 {
     /// <summary>

@@ -16,6 +16,8 @@ using Sybenia.Mobile.Core.Xaml.Extensions;
 using Android.OS;
 using Android.Util;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.Blur.BlurEffectImp), "BlurEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.Blur
 {
     public class BlurEffectImp : AbstractEffect<BlurEffect, VisualElement, Android.Views.View>
@@ -41,8 +43,8 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.Blur
                 currentImageView = v;
                 imageRendererWrapper = Container as ImageRendererWrapper;
                 imageRendererWrapper.BitmapDrawableChanged += OnBitmapDrawableChanged;
-                ApplyImageBlur();
                 currentContext = Control.Context;
+                ApplyImageBlur();
             } else {
                 currentView = Container;
                 currentContext = currentView?.Context;
@@ -125,7 +127,8 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.Blur
             }
             var radius = 25;
             var newBitmap = bmap.Fastblur(currentContext, radius);
-            currentImageView.SetImageBitmap(newBitmap);
+            // The image effects may have swapped the wrapper's image view since attach: the one shown gets the blur.
+            (imageRendererWrapper?.Control ?? currentImageView).SetImageBitmap(newBitmap);
         }
 
         void OnBitmapDrawableChanged(BitmapDrawable obj)

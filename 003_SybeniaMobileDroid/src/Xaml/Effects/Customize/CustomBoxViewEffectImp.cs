@@ -11,6 +11,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Object = Java.Lang.Object;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.Customize.CustomBoxViewEffectImp), "CustomBoxViewEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
 {
     public class CustomBoxViewEffectImp : AbstractEffect<CustomBoxViewEffect, BoxView, Android.Views.ViewGroup>

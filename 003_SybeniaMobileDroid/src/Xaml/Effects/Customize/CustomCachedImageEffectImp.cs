@@ -7,6 +7,8 @@ using Xamarin.Forms;
 using static Xamarin.Forms.Platform.Android.Platform;
 using XCachedImage = FFImageLoading.Forms.CachedImage;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.Customize.CustomCachedImageEffectImp), "CustomCachedImageEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
 {
     /// <summary>

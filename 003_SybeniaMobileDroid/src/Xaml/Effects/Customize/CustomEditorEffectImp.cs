@@ -4,6 +4,8 @@ using Sybenia.Mobile.Droid.Native.Helpers;
 using Xamarin.Forms.Internals;
 using XEditor = Xamarin.Forms.Editor;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.Customize.CustomEditorEffectImp), "CustomEditorEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
 {
     /// <summary>

@@ -7,6 +7,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using XEntry = Xamarin.Forms.Entry;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.Customize.CustomEntryEffectImp), "CustomEntryEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
 {
     /// <summary>
@@ -29,7 +31,7 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
             switch (effect._TextAlignment)
             {
                 case AlignmentText.Left:
-                    control.Gravity = GravityFlags.Center;
+                    control.Gravity = GravityFlags.Left;
                     break;
                 case AlignmentText.Right:
                     control.Gravity = GravityFlags.End;
@@ -38,7 +40,7 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
                     control.Gravity = GravityFlags.Start;
                     break;
                 case AlignmentText.Center:
-                    control.Gravity = GravityFlags.CenterVertical;
+                    control.Gravity = GravityFlags.Center;
                     break;
                 case AlignmentText.CenterHorizontal:
                     control.Gravity = GravityFlags.CenterHorizontal;
@@ -47,7 +49,7 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
             // None means leave the keyboard input type as the platform set it.
             if(effect._AutoCorrect != BoolEnum.None)
             {
-                control.InputType = effect._AutoCorrect == BoolEnum.True ? InputTypes.TextVariationLongMessage : InputTypes.TextFlagAutoCorrect;
+                control.InputType = effect._AutoCorrect == BoolEnum.True ? InputTypes.TextFlagAutoCorrect : InputTypes.TextVariationLongMessage;
             }
             // This assignment replaces InputType outright, so when both auto-correct and
             // auto-capital are set, the capital setting is the one that stays.
@@ -61,11 +63,10 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
             {
                 control.SetPadding((int)effect._LeftPadding, 0, 0, 0);
             }
-            // SetPadding resets all four sides, so a right padding clears any left padding set
-            // just above.
+            // SetPadding resets all four sides, so the left padding is passed on.
             if (effect._RightPadding != -1)
             {
-                control.SetPadding(0, 0, (int)effect._RightPadding, 0);
+                control.SetPadding(control.PaddingLeft, 0, (int)effect._RightPadding, 0);
             }
         }
     }

@@ -3,6 +3,8 @@ using Android.Widget;
 using Sybenia.Mobile.Core.Xaml.Effects;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.Customize.CustomListViewEffectImp), "CustomListViewEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
 {
     public class CustomListViewEffectImp : AbstractEffect<CustomListViewEffect, Xamarin.Forms.ListView, global::Android.Widget.ListView>

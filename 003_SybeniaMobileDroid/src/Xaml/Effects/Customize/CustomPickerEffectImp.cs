@@ -6,6 +6,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using XPicker = Xamarin.Forms.Picker;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.Customize.CustomPickerEffectImp), "CustomPickerEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
 {
     /// <summary>

@@ -4,6 +4,8 @@ using Sybenia.Mobile.Core.Xaml.Effects;
 using Xamarin.Forms.Internals;
 using XWebView = Xamarin.Forms.WebView;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.Customize.CustomWebViewEffectImp), "CustomWebViewEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
 {
     /// <summary>
@@ -46,9 +48,8 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
                 if (DisableScroll)
                     return e.Action == MotionEventActions.Move;
 
-                // When scrolling is allowed, touches on a visible view are still reported as
-                // handled.
-                return v.Visibility == ViewStates.Visible;
+                // When scrolling is allowed, every touch goes on to the web view.
+                return false;
             }
         }
     }

@@ -4,6 +4,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using XButton = Xamarin.Forms.Button;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.Customize.CustomizeButtonEffectImp), "CustomizeButtonEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
 {
     public class CustomizeButtonEffectImp : AbstractEffect<CustomizeButtonEffect, XButton, Android.Widget.Button>

@@ -11,6 +11,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Object = Java.Lang.Object;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.Customize.CustomizeLabelEffectImp), "CustomizeLabelEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
 {
     public class CustomizeLabelEffectImp : AbstractEffect<CustomizeLabelEffect, Label, TextView>

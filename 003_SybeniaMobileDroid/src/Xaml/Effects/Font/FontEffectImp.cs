@@ -7,6 +7,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using FontEffect = Sybenia.Mobile.Core.Xaml.Effects.FontEffect;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.Font.FontEffectImp), "FontEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.Font
 {
     public class FontEffectImp : AbstractEffect<FontEffect, VisualElement, Android.Views.View>

@@ -2,6 +2,8 @@ using System;
 using Sybenia.Mobile.Core.Xaml.Effects;
 using Xamarin.Forms;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.Font.OldFontEffectImp), "OldFontEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.Font
 {
     /// <summary>

@@ -10,6 +10,8 @@ using X.Forms.Core.Framework;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.GradientMask.GradientMaskEffectImp), "GradientMaskEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.GradientMask
 {
     public class GradientMaskEffectImp : AbstractEffect<GradientMaskEffect, VisualElement, Android.Views.View>

@@ -18,6 +18,8 @@ using View = Xamarin.Forms.View;
 using ViewResource = Android.Views.View;
 using Logger = X.Forms.Core.Framework.Logger;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.LayoutBackground.LayoutBackgroundEffectImp), "LayoutBackgroundEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.LayoutBackground
 {
     /// <summary>

@@ -16,6 +16,8 @@ using Button = Android.Widget.Button;
 using Color = Xamarin.Forms.Color;
 using Logger = X.Forms.Core.Framework.Logger;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.RichText.RichTextEffectImp), "RichTextEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.RichText
 {
     /// <summary>

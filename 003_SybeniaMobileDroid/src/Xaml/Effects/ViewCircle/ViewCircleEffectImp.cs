@@ -6,6 +6,8 @@ using System;
 using Xamarin.Forms.Internals;
 using XVisualElement = Xamarin.Forms.VisualElement;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.ViewCircle.ViewCircleEffectImp), "ViewCircleEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.ViewCircle
 {
     /// <summary>
@@ -33,6 +35,7 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.ViewCircle
         {
             base.OnAttached();    
             (control ?? Container).ClipToOutline = true;
+            effect.OnUpdate += OnUpdateRequested;
             AddEffect();
         }
 

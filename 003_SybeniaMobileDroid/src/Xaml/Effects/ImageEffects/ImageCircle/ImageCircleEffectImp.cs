@@ -7,6 +7,8 @@ using Xamarin.Forms.Internals;
 using static Xamarin.Forms.Platform.Android.Platform;
 using XImage = Xamarin.Forms.Image;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageCircle.ImageCircleEffectImp), "ImageCircleEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageCircle
 {
     /// <summary>

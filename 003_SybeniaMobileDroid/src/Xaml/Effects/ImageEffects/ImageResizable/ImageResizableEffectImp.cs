@@ -9,6 +9,8 @@ using static Android.Graphics.BitmapFactory;
 using X.Forms.Core.Framework;
 using Sybenia.Mobile.Core.Xaml.Effects;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageResizable.ImageResizableEffectImp), "ImageResizableEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageResizable
 {
     /// <summary>

@@ -8,6 +8,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Internals;
 using XImage = Xamarin.Forms.Image;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageUrl.ImageLoadedEffectImp), "ImageLoadedEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageUrl
 {
     /// <summary>

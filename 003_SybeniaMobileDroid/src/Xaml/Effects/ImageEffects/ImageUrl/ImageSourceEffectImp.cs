@@ -18,6 +18,8 @@ using static Xamarin.Forms.Platform.Android.Platform;
 
 using XImage = Xamarin.Forms.Image;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageUrl.ImageSourceEffectImp), "ImageSourceEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageUrl
 {
     /// <summary>

@@ -17,6 +17,8 @@ using RenderingImageView = Android.Widget.ImageView;
 using ViewResource = Android.Views.View;
 using Object = Java.Lang.Object;
 
+[assembly: Xamarin.Forms.ExportEffect(typeof(Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageUrl.ImageSourceResolutionEffectImp), "ImageSourceResolutionEffect")]
+
 namespace Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageUrl
 {
     /// <summary>

@@ -1,0 +1,17 @@
+namespace Sybenia.Mobile.Core.Resources
+{
+    /// <summary>
+    /// The app's fonts (Roboto faces and its styled variants).
+    /// </summary>
+    public enum FntName
+    {
+        RobotoRegular,
+        RobotoMedium,
+        RobotoItalic,
+        RobotoBold,
+        RobotoBlack,
+        RobotoHighlighted,
+        RobotoGradient,
+        RobotoBorder,
+    }
+}
