@@ -1,6 +1,5 @@
-// Stand-in for Mono.Android's View look, padding, motion and drawing (no Android here): a view keeps its background,
-// padding, translation and outline clip; Draw runs OnDraw on the canvas given (the stand-in draws a view only when a
-// host or test asks: Invalidate asks for nothing); ComputeScroll is a frame's chance to move on an animation.
+// Stand-in for Mono.Android's View motion (no Android here): a view keeps its translation; ComputeScroll is a frame's
+// chance to move on an animation.
 using Android.Graphics;
 using Android.Graphics.Drawables;
 
@@ -8,46 +7,9 @@ namespace Android.Views
 {
     public partial class View
     {
-        public Drawable Background { get; set; }
-
-        public bool ClipToOutline { get; set; }
-
-        public bool HorizontalScrollBarEnabled { get; set; }
-
         public float TranslationY { get; set; }
 
-        public int PaddingLeft { get; private set; }
-
-        public int PaddingTop { get; private set; }
-
-        public int PaddingRight { get; private set; }
-
-        public int PaddingBottom { get; private set; }
-
-        public virtual void SetPadding(int left, int top, int right, int bottom)
-        {
-            (PaddingLeft, PaddingTop, PaddingRight, PaddingBottom) = (left, top, right, bottom);
-        }
-
-        public void SetBackgroundColor(Color color)
-        {
-            Background = new ColorDrawable(color);
-        }
-
         public ViewPropertyAnimator Animate() => new ViewPropertyAnimator(this);
-
-        public void Invalidate()
-        {
-        }
-
-        public void Draw(Canvas canvas)
-        {
-            OnDraw(canvas);
-        }
-
-        protected virtual void OnDraw(Canvas canvas)
-        {
-        }
 
         public virtual void ComputeScroll()
         {

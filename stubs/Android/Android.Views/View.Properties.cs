@@ -16,8 +16,6 @@ namespace Android.Views
 
         public DrawingCacheQuality DrawingCacheQuality { get; set; }
 
-        public bool NestedScrollingEnabled { get; set; }
-
         public void SetMinimumWidth(int minWidth)
         {
             MinimumWidth = minWidth;
@@ -26,11 +24,6 @@ namespace Android.Views
         public void SetMinimumHeight(int minHeight)
         {
             MinimumHeight = minHeight;
-        }
-
-        public void SetBackground(Drawable background)
-        {
-            Background = background;
         }
 
         public virtual void SetForegroundGravity(GravityFlags foregroundGravity)
@@ -51,10 +44,5 @@ namespace Android.Views
         Auto = 0,
         Low = 524288,
         High = 1048576,
-    }
-
-    public enum GravityFlags
-    {
-        Center = 17,
     }
 }

@@ -1,5 +1,5 @@
-// Stand-in for Mono.Android's View touch listener, clicks and enabled state (no Android here): a touch the view itself
-// gets goes to its Touch handlers first (unless disabled), then to OnTouchEvent; a clickable view takes all its
+// Stand-in for Mono.Android's View touch listener, clicks, enabled state and visibility (no Android here): a touch the
+// view itself gets goes to its touch listener, then its Touch handlers (unless disabled), then to OnTouchEvent; a clickable view takes all its
 // touches and, when enabled, a release is a click that reaches its click listener. A group that intercepts a touch
 // takes it from its children; a generic motion goes to the GenericMotion handlers.
 using System;
@@ -9,6 +9,7 @@ namespace Android.Views
     public partial class View
     {
         IOnClickListener clickListener;
+        IOnTouchListener touchListener;
 
         public event EventHandler<TouchEventArgs> Touch;
 
@@ -17,6 +18,13 @@ namespace Android.Views
         public bool Enabled { get; set; } = true;
 
         public bool Clickable { get; set; }
+
+        public ViewStates Visibility { get; set; }
+
+        public void SetOnTouchListener(IOnTouchListener l)
+        {
+            touchListener = l;
+        }
 
         public void SetOnClickListener(IOnClickListener l)
         {
@@ -37,6 +45,11 @@ namespace Android.Views
         /// <summary>What View.dispatchTouchEvent does with a touch for this view itself.</summary>
         internal bool DispatchTouchToSelf(MotionEvent e)
         {
+            if (Enabled && touchListener != null && touchListener.OnTouch(this, e))
+            {
+                return true;
+            }
+
             if (Touch != null && Enabled)
             {
                 var args = new TouchEventArgs(true, e);
@@ -73,6 +86,11 @@ namespace Android.Views
             return GenericMotion != null && args.Handled;
         }
 
+        public interface IOnTouchListener
+        {
+            bool OnTouch(View v, MotionEvent e);
+        }
+
         public interface IOnClickListener
         {
             void OnClick(View v);
@@ -103,6 +121,13 @@ namespace Android.Views
 
             public MotionEvent Event { get; }
         }
+    }
+
+    public enum ViewStates
+    {
+        Visible = 0,
+        Invisible = 4,
+        Gone = 8,
     }
 
     public sealed partial class MotionEvent

@@ -67,9 +67,10 @@ namespace Android.Views
             return MeasureSpec.GetMode(measureSpec) == MeasureSpecMode.Unspecified ? size : MeasureSpec.GetSize(measureSpec);
         }
 
-        /// <summary>Places the view in its parent, then its OnLayout runs and its tree's layout listeners hear of it.</summary>
+        /// <summary>Places the view in its parent, then its OnLayout runs and its layout change and tree's layout listeners hear of it.</summary>
         public virtual void Layout(int l, int t, int r, int b)
         {
+            var (oldLeft, oldTop, oldRight, oldBottom) = (Left, Top, Right, Bottom);
             var changed = l != Left || t != Top || r != Right || b != Bottom;
             var oldSize = (Width, Height);
             Left = l;
@@ -78,6 +79,8 @@ namespace Android.Views
             Bottom = b;
             if ((Width, Height) != oldSize) OnSizeChanged(Width, Height, oldSize.Width, oldSize.Height);
             OnLayout(changed, l, t, r, b);
+            if (changed)
+                OnLayoutChange(l, t, r, b, oldLeft, oldTop, oldRight, oldBottom);
             viewTreeObserver?.DispatchOnGlobalLayout();
         }
 

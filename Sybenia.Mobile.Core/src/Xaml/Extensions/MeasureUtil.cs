@@ -1,3 +1,4 @@
+using System;
 using Xamarin.Forms;
 
 namespace Sybenia.Mobile.Core.Xaml.Extensions

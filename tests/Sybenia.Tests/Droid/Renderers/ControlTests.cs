@@ -73,7 +73,7 @@ namespace Sybenia.Tests.Droid.Renderers
             Assert.True(r.ViewGroup.ClipToOutline);
             Assert.Equal(60f, ((GradientDrawable)c.ViewGroup.Background).CornerRadius);
             var paint = Assert.IsType<PaintDrawable>(g.ViewGroup.Background);
-            Assert.IsType<GradientFactory>(paint.Factory);
+            Assert.IsType<GradientFactory>(paint.GetShaderFactory());
             Assert.Equal(15f, paint.CornerRadius);
 
             rounded._CornerRadius = 20;

@@ -11,7 +11,6 @@ using X.Forms.Core.Framework;
 using X.Forms.Droid.Helpers;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
-using Rect = Android.Graphics.Rect;
 
 [assembly: Xamarin.Forms.ExportRenderer(typeof(Sybenia.Mobile.Core.XControls.XBoxView), typeof(Sybenia.Mobile.Droid.Renderers.Controls.XControls.XBoxViewRenderer))]
 
