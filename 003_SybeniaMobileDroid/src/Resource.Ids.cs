@@ -5,6 +5,21 @@ namespace Sybenia.Mobile.Droid
     /// </summary>
     public partial class Resource
     {
+        public partial class Layout
+        {
+            // Resources/layout/xf_viewholdercontainer.xml: a grid cell's container
+            public const int xf_viewholdercontainer = 2131361793;
+
+            // Resources/layout/carousel_layout.xml: the carousel's pager
+            public const int carousel_layout = 2131361808;
+        }
+
+        public partial class Id
+        {
+            // Resources/layout/carousel_layout.xml
+            public const int viewPager1 = 2131099664;
+        }
+
         public partial class Drawable
         {
             // Resources/drawable/placeholder.png: what an image shows until its own is loaded
