@@ -186,10 +186,12 @@ namespace Xamarin.Forms.Platform.Android
                 Platform.SetRenderer(visual, renderer);
                 AddView(renderer.View);
 
-                // A page held by a page (pushed onto a navigation page) fills it, as the platform's containers lay it out.
+                // A page held by a page (pushed onto a navigation page) fills it, as the platform's containers lay it out;
+                // its view follows even when the page already had those bounds.
                 if (visual is Page page && Element is Page)
                 {
                     page.Layout(new Rectangle(0, 0, Element.Width, Element.Height));
+                    renderer.UpdateLayout();
                 }
             }
         }

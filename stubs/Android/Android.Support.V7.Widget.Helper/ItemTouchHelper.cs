@@ -51,7 +51,7 @@ namespace Android.Support.V7.Widget.Helper
             var slop = 8 * rv.Resources.DisplayMetrics.Density;
             if (e.Action == MotionEventActions.Down)
             {
-                down = e;
+                down = MotionEvent.Obtain(e);
                 var child = rv.FindChildViewUnder(e.GetX(), e.GetY());
                 pressed = child == null ? null : rv.GetChildViewHolder(child);
                 return false;

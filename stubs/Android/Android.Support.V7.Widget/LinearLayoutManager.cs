@@ -222,7 +222,7 @@ namespace Android.Support.V7.Widget
 
     public class GridLayoutManager : LinearLayoutManager
     {
-        int spanCount;
+        int spanCount = -1;
         SpanSizeLookup spanSizeLookup = new DefaultSpanSizeLookup();
 
         public GridLayoutManager(Context context, int spanCount, int orientation, bool reverseLayout)
@@ -236,6 +236,11 @@ namespace Android.Support.V7.Widget
             get => spanCount;
             set
             {
+                if (value == spanCount)
+                {
+                    return;
+                }
+
                 if (value < 1)
                 {
                     throw new ArgumentException($"Span count should be at least 1. Provided {value}");

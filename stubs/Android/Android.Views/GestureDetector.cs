@@ -37,7 +37,7 @@ namespace Android.Views
             {
                 case MotionEventActions.Down:
                     inDoubleTap = doubleTapListener != null && previousUp != null && e.EventTime - previousUp.EventTime <= DoubleTapTimeout;
-                    down = last = e;
+                    down = last = MotionEvent.Obtain(e);
                     scrolling = false;
                     var handled = listener.OnDown(e);
                     return inDoubleTap ? doubleTapListener.OnDoubleTap(e) | handled : handled;

@@ -18,6 +18,14 @@ namespace Android.Views
             return new MotionEvent { DownTime = downTime, EventTime = eventTime, Action = action, RawX = x, RawY = y };
         }
 
+        /// <summary>A copy of the touch, in the same view's coordinates, that later offsets of the original don't move.</summary>
+        public static MotionEvent Obtain(MotionEvent other)
+        {
+            var copy = Obtain(other.DownTime, other.EventTime, other.Action, other.RawX, other.RawY, MetaKeyStates.None);
+            copy.OffsetLocation(other.offsetX, other.offsetY);
+            return copy;
+        }
+
         /// <summary>When the gesture's first touch went down, in milliseconds.</summary>
         public long DownTime { get; private set; }
 

@@ -43,6 +43,7 @@ namespace Sybenia.Tests.Droid.Grids
         [Theory]
         [InlineData(2, typeof(GridLayoutManager), "0,0 540,0 0,300 540,300 0,600")]
         [InlineData(1, typeof(LinearLayoutManager), "0,0 0,300 0,600 0,900 0,1200")]
+        [InlineData(-1, typeof(GridLayoutManager), "0,0 540,0 0,300 540,300 0,600")]
         public void ItsItemsBecomeCellsOfItsTemplateInRowsOfMaxItemsPerRow(int maxItemsPerRow, System.Type layout, string places)
         {
             var grid = Grid(Items(5), maxItemsPerRow);

@@ -43,27 +43,30 @@ namespace Sybenia.Tests.Droid.Grids
                 Shown(list, Shows));
         }
 
+        /// <summary>The grid sits 40 units (120 px) below the window's top, as under a page's title.</summary>
         [Fact]
         public void ALongPressedPhotoDraggedOntoAnotherTakesItsPlace_AnEmptyCellDoesNotMove()
         {
             var photos = new ObservableCollection<string> { "p0", "p1", "p2", "p3", null };
-            var list = ListIn(Show<GroupPhotoCollectionRenderer>(Photos(photos)).View);
+            var grid = Photos(photos);
+            var list = ListIn(Show<GroupPhotoCollectionRenderer>(grid).View);
+            grid.Layout(new Rectangle(0, 40, 360, 600));
 
-            Touch(MotionEventActions.Down, 500, 900);
-            Touch(MotionEventActions.Move, 500, 900, 600);
-            Touch(MotionEventActions.Move, 150, 850, 700);
-            Touch(MotionEventActions.Up, 150, 850, 800);
+            Touch(MotionEventActions.Down, 500, 1020);
+            Touch(MotionEventActions.Move, 500, 1020, 600);
+            Touch(MotionEventActions.Move, 150, 970, 700);
+            Touch(MotionEventActions.Up, 150, 970, 800);
             Assert.Equal(new[] { "p0", "p1", "p2", "p3", null }, photos);
 
-            Touch(MotionEventActions.Down, 300, 300);
-            Touch(MotionEventActions.Move, 300, 300, 400);
-            Touch(MotionEventActions.Move, 880, 500, 450);
+            Touch(MotionEventActions.Down, 300, 420);
+            Touch(MotionEventActions.Move, 300, 420, 400);
+            Touch(MotionEventActions.Move, 880, 620, 450);
             Assert.Equal(new[] { "p0", "p1", "p2", "p3", null }, photos);
 
-            Touch(MotionEventActions.Down, 300, 300);
-            Touch(MotionEventActions.Move, 300, 300, 600);
-            Touch(MotionEventActions.Move, 880, 500, 700);
-            Touch(MotionEventActions.Up, 880, 500, 800);
+            Touch(MotionEventActions.Down, 300, 420);
+            Touch(MotionEventActions.Move, 300, 420, 600);
+            Touch(MotionEventActions.Move, 880, 620, 700);
+            Touch(MotionEventActions.Up, 880, 620, 800);
 
             Assert.Equal(new[] { "p1", "p2", "p0", "p3", null }, photos);
             Assert.Equal(

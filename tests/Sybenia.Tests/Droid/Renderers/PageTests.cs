@@ -53,12 +53,15 @@ namespace Sybenia.Tests.Droid.Renderers
             var hosted = new ContentPage { Content = new StackLayout { Children = { view, quiet } } };
             var container = new PageViewContainer { Content = hosted };
 
-            await Application.Current.MainPage.Navigation.PushAsync(new ContentPage { Content = container });
+            var pushed = new ContentPage { Content = container };
+            await Application.Current.MainPage.Navigation.PushAsync(new ContentPage());
+            await Application.Current.MainPage.Navigation.PushAsync(pushed);
 
             var renderer = Assert.IsType<PageViewContainerRenderer>(Platform.GetRenderer(container));
             var page = Platform.GetRenderer(hosted).View;
+            var shown = Platform.GetRenderer(pushed).View;
+            Assert.Equal((1080, 1920, 1080, 1920), (shown.Width, shown.Height, page.Width, page.Height));
             Assert.Same(page, renderer.Control);
-            Assert.Equal((1080, 1920), (page.Width, page.Height));
             Assert.Equal((1, 0, 1, 0), (view.Appeared, view.Disappeared, told.Appeared, told.Disappeared));
             Assert.Equal((1, 0), (quiet.Appeared, untold.Appeared));
 
