@@ -287,6 +287,7 @@ namespace Sybenia.Mobile.Droid
         /// </summary>
         public override bool DispatchTouchEvent(MotionEvent ev)
         {
+            FabIoC.Service<IDeviceInfoService>().RunNativeAction(NativeAction.ActivityDispatchTouchEvent);
             bool lieAboutCurrentFocus = false;
 
             View currentFocusView = CurrentFocus;

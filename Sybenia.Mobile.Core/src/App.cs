@@ -1,3 +1,4 @@
+using Sybenia.Mobile.Core.Pages.Broadcast;
 using X.Forms.Core;
 using X.Forms.Core.Framework;
 using Xamarin.Forms;
@@ -7,7 +8,8 @@ namespace Sybenia.Mobile.Core
     /// <summary>
     /// The Forms application. It loads the app's X.Forms configuration (app.xml): the lifecycle service that the
     /// platform's resume and sleep reach, and the link to the server, which connects at once; both are registered in
-    /// FabIoC. MainPage is a plain NavigationPage, so links can push pages onto it.
+    /// FabIoC. MainPage is a plain NavigationPage, so links can push pages onto it; a broadcast page popped off it
+    /// releases its native page.
     /// </summary>
     public class App : Application
     {
@@ -22,11 +24,14 @@ namespace Sybenia.Mobile.Core
             FabIoC.RegisterSingleton(config.GetChild(typeof(XAppLifecycleService)), typeof(XAppLifecycleService));
             FabIoC.RegisterSingleton(config.GetChild(typeof(AppCommunicationService)), typeof(AppCommunicationService));
 
-            MainPage = new NavigationPage();
+            var navigation = new NavigationPage();
+            navigation.Popped += (sender, e) => (e.Page as BroadcastPage)?.OnPopped();
+            MainPage = navigation;
+            IsRunning = true;
         }
 
         /// <summary>
-        /// True from the app's start or resume until it sleeps.
+        /// True from the app's load (so links routed while its activity is created count) or resume until it sleeps.
         /// </summary>
         public static bool IsRunning { get; private set; }
 

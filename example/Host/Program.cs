@@ -1,8 +1,9 @@
 // The host: it plays Android's part for the app, and no more. It launches the app's launcher activity (SplashActivity,
-// [Activity(MainLauncher = true)]) with a launch intent (a link on the command line is its data, `--push <json>` its
-// PUSH_RECEIVE_EVENT extra), follows the activity that one starts, takes it from OnCreate to OnPostResume, waits a few
-// seconds for the app's link to its server, then pauses and stops it, and prints what the app did: its lifecycle, its
-// link, its pages and its log. (SplashActivity forwards only the data, so a push on the launch intent stops there.)
+// [Activity(MainLauncher = true)]) with a launch intent (a link on the command line is its data), follows the activity
+// that one starts, takes it from OnCreate to OnPostResume, waits a few seconds for the app's link to its server, hands
+// `--push <json>` to the running MainActivity as a tapped notification does (a new intent with the PUSH_RECEIVE_EVENT
+// extra), then pauses and stops it, and prints what the app did: its lifecycle, its link, its pages, whether a
+// broadcast page's stream view was attached, and its log.
 // Start the stand-in server first: dotnet run --project stubs/Server -- 5000
 using System;
 using System.IO;
@@ -45,19 +46,14 @@ namespace Sybenia.Host
             Environment.SetEnvironmentVariable("SYBENIA_EXTERNAL_STORAGE", storage);
 
             var launch = new Intent(Intent.ActionView).SetData(AUri.Parse(link));
-            if (push != null)
-            {
-                launch.PutExtra(PushExtra, push);
-            }
-
             var launcher = typeof(MainActivity).Assembly.GetTypes().Single(t => t.GetCustomAttribute<ActivityAttribute>()?.MainLauncher == true);
             var splash = (Activity)Activator.CreateInstance(launcher);
             splash.Intent = launch;
-            Say($"{launcher.Name}.OnCreate, data {launch.DataString ?? "(none)"}{(push != null ? ", " + PushExtra + " extra" : "")}");
+            Say($"{launcher.Name}.OnCreate, data {launch.DataString ?? "(none)"}");
             splash.DispatchCreate(null);
 
             var (next, _) = splash.StartedActivities.Single();
-            Say($"{launcher.Name} started {next.Component.Class.Name}, data {next.DataString ?? "(none)"}{(push != null && !next.HasExtra(PushExtra) ? ", no push extra" : "")}; finishing: {splash.IsFinishing}");
+            Say($"{launcher.Name} started {next.Component.Class.Name}, data {next.DataString ?? "(none)"}; finishing: {splash.IsFinishing}");
             var main = (Activity)Activator.CreateInstance(next.Component.Class);
             main.Intent = next;
             main.DispatchCreate(null);
@@ -76,6 +72,12 @@ namespace Sybenia.Host
             }
 
             Say(server.IsConnected ? $"link to {server.Url}: connected" : $"link to {server.Url}: not connected (is the server running? dotnet run --project stubs/Server -- 5000)");
+            if (push != null)
+            {
+                Say($"{next.Component.Class.Name}.OnNewIntent, {PushExtra} extra {push}");
+                main.DispatchNewIntent(new Intent().PutExtra(PushExtra, push));
+            }
+
             var replay = FabIoC.Service<ExternalNavigationService>().Replay;
             if (replay != null)
             {
@@ -92,11 +94,15 @@ namespace Sybenia.Host
             await Task.Delay(500);
 
             var log = Path.Combine(storage, "Documents", "FabDocuments", "logger.txt");
-            Say($"the app's log ({log}):");
-            if (File.Exists(log))
+            var logged = File.Exists(log) ? File.ReadAllText(log) : "";
+            if (pages.Any(p => p is BroadcastPage))
             {
-                Console.WriteLine(File.ReadAllText(log));
+                // The streaming service logs each view it is given to play into.
+                Say("stream view: " + (logged.Contains("Red5Service.SetRootView Finished") ? "attached" : "not attached"));
             }
+
+            Say($"the app's log ({log}):");
+            Console.WriteLine(logged);
 
             return 0;
         }

@@ -37,6 +37,17 @@ namespace Sybenia.Mobile.Droid.Services.DeviceInfo
         }
 
         /// <summary>
+        /// Runs the action kept for the kind, if any.
+        /// </summary>
+        public void RunNativeAction(NativeAction nativeAction)
+        {
+            if (nativeActions.TryGetValue(nativeAction, out var action))
+            {
+                action();
+            }
+        }
+
+        /// <summary>
         /// Hides the keyboard from the window and takes the focus from the view that has it.
         /// </summary>
         public void HideKeyboard()

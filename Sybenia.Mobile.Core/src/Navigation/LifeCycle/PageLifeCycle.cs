@@ -13,6 +13,7 @@ namespace Sybenia.Mobile.Core.Navigation.LifeCycle
     /// </summary>
     public interface INativePageLifeCycle
     {
+        void OnDestroyed();
     }
 
     /// <summary>

@@ -17,5 +17,7 @@ namespace Sybenia.Mobile.Core.ServicesPlatform.DeviceInfo
         void RegistrateNativeAction(NativeAction nativeAction, Action action);
 
         void RemoveNativeAction(NativeAction nativeAction);
+
+        void RunNativeAction(NativeAction nativeAction);
     }
 }

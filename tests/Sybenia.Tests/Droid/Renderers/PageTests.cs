@@ -1,13 +1,19 @@
 using System.Linq;
 using System.Threading.Tasks;
 using Com.Garrefen.Streaming.View;
+using Android.Content;
+using Android.Views;
+using Android.Views.InputMethods;
 using Java.Interop;
 using Sybenia.Mobile;
 using Sybenia.Mobile.Core.Navigation.Containers;
 using Sybenia.Mobile.Core.Pages;
 using Sybenia.Mobile.Core.Pages.Broadcast;
+using Sybenia.Mobile.Core.XControls;
 using Sybenia.Mobile.Core.Services.Streaming.Red5;
 using Sybenia.Mobile.Core.ServicesPlatform.LiveStream;
+using Sybenia.Mobile.Droid;
+using Sybenia.Mobile.Droid.Renderers.Controls.XControls;
 using Sybenia.Mobile.Droid.Renderers.Navigation;
 using Sybenia.Mobile.Droid.Renderers.Pages.Broadcast;
 using Sybenia.Tests.Droid.Start;
@@ -72,30 +78,89 @@ namespace Sybenia.Tests.Droid.Renderers
             Assert.Equal((1, 0), (quiet.Disappeared, untold.Disappeared));
         }
 
-        [Fact]
-        public async Task ABroadcastPageShowsTheStreamLaysItOutAndResumesItWhenTheAppDoes()
+        /// <summary>
+        /// The stream of the broadcast page on top, asked for and shown. The app's first resume tears down the (not yet
+        /// asked for) stream, which takes the streaming service a second: the stream is asked for after that.
+        /// </summary>
+        static async Task<BroadcastPageRenderer> Streaming(string id)
         {
-            var main = Start();
+            await Task.Delay(1500);
             var red5 = FabIoC.Service<IRed5Service>();
             red5.InitializeConfiguration(
                 new Red5Connection { Host = "127.0.0.1", Port = 8554, ContextName = "live", LicenseKey = "KEY-1", BundleId = "com.sybenia" },
                 new Red5Video { BufferTime = 0.5f, StreamBufferTime = 2 },
                 new Red5Camera { Width = 640, Height = 480, Bitrate = 750 });
-            main.DispatchNewIntent(View("https://streamapp.example/broadcast/b7"));
-            var renderer = Assert.IsType<BroadcastPageRenderer>(Platform.GetRenderer(Assert.IsType<BroadcastPage>(Assert.Single(Pages))));
-
-            await red5.ExecuteStreamAsync(StreamBehaviorType.Subscribe, "b7");
+            var renderer = Assert.IsType<BroadcastPageRenderer>(Platform.GetRenderer(Assert.IsType<BroadcastPage>(Pages.Last())));
+            await red5.ExecuteStreamAsync(StreamBehaviorType.Subscribe, id);
             Assert.True(await WaitUntil(() => renderer.GetChildAt(0) is R5VideoView));
+            return renderer;
+        }
+
+        static int Plays(string id) => PlainJvm.Calls.Count(c => c.Member == "play" && Equals(c.Args[0], id));
+
+        /// <summary>The app is launched with the broadcast's link.</summary>
+        [Fact]
+        public async Task ABroadcastPageShowsTheStreamLaysItOutAndResumesItWhenTheAppDoes()
+        {
+            var main = Start("https://streamapp.example/broadcast/b7");
+            var renderer = await Streaming("b7");
+
             var video = Assert.IsType<R5VideoView>(renderer.GetChildAt(0));
             renderer.Measure(AView.MeasureSpec.MakeMeasureSpec(720, Android.Views.MeasureSpecMode.Exactly), AView.MeasureSpec.MakeMeasureSpec(1280, Android.Views.MeasureSpecMode.Exactly));
             renderer.Layout(0, 0, 720, 1280);
             Assert.Equal((720, 1280, 720, 1280), (video.MeasuredWidth, video.MeasuredHeight, video.Width, video.Height));
 
-            int Plays() => PlainJvm.Calls.Count(c => c.Member == "play" && Equals(c.Args[0], "b7"));
-            Assert.Equal(1, Plays());
+            Assert.Equal(1, Plays("b7"));
             main.DispatchPause();
             main.DispatchResume();
-            Assert.True(await WaitUntil(() => Plays() == 2));
+            Assert.True(await WaitUntil(() => Plays("b7") == 2));
+        }
+
+        /// <summary>The streaming service would play again (a second after a resume) into the page it was last given.</summary>
+        [Fact]
+        public async Task ABroadcastPagePoppedLetsItsStreamGo()
+        {
+            var main = Start();
+            await Application.Current.MainPage.Navigation.PushAsync(new ContentPage());
+            main.DispatchNewIntent(View("https://streamapp.example/broadcast/b8"));
+            await Streaming("b8");
+
+            await Application.Current.MainPage.Navigation.PopAsync();
+            main.DispatchPause();
+            main.DispatchResume();
+
+            Assert.False(await WaitUntil(() => Plays("b8") > 1, 2));
+        }
+
+        /// <summary>A touch anywhere on a page, as the activity dispatches it, hides the keyboard of its text field.</summary>
+        [Fact]
+        public async Task ATouchOnAPageHidesTheKeyboard()
+        {
+            var main = Start();
+            var entry = new Entry();
+            await Application.Current.MainPage.Navigation.PushAsync(new ContentPage { Content = new StackLayout { Children = { entry } } });
+            var text = ((EntryRenderer)Platform.GetRenderer(entry)).Control;
+            var keyboard = (InputMethodManager)main.GetSystemService(Context.InputMethodService);
+            text.RequestFocus();
+            keyboard.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.None);
+
+            main.DispatchTouchEvent(MotionEvent.Obtain(0, 0, MotionEventActions.Down, 500, 1500, MetaKeyStates.None));
+
+            Assert.False(keyboard.IsSoftInputShown);
+            Assert.False(text.IsFocused);
+        }
+
+        [Fact]
+        public async Task AnXEntryShowsItsText()
+        {
+            Start();
+            var entry = new XEntry { Text = "harbour master" };
+            await Application.Current.MainPage.Navigation.PushAsync(new ContentPage { Content = entry });
+            var text = Assert.IsType<XEntryRenderer>(Platform.GetRenderer(entry)).Control;
+
+            Assert.Equal("harbour master", text.Text);
+            entry.Text = "harbour pilot";
+            Assert.Equal("harbour pilot", text.Text);
         }
     }
 }

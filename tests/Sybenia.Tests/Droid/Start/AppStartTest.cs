@@ -34,6 +34,9 @@ namespace Sybenia.Tests.Droid.Start
         public async Task InitializeAsync()
         {
             Server = await StandInServer.StartAsync();
+
+            // Each start is a cold one, in a fresh process: no app is running yet.
+            typeof(App).GetProperty(nameof(App.IsRunning)).SetValue(null, false);
             System.Environment.SetEnvironmentVariable(AppCommunicationService.UrlSetting, Server.Url);
         }
 
