@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's AbsListView and ListView (no Android here): a list shows its adapter's rows, one under
-// the other, those in sight as its children; ScrollListBy moves them and tells the Scroll handlers which row is the
-// first in sight.
+// the other, those in sight as its children; ScrollListBy (or a finger dragged over it) moves them and tells the Scroll
+// handlers which row is the first in sight.
 using System;
 using Android.Content;
 using Android.Views;
@@ -10,6 +10,7 @@ namespace Android.Widget
     public abstract partial class AbsListView : ViewGroup
     {
         int scrolled;
+        float lastY;
 
         protected AbsListView(Context context)
             : base(context)
@@ -28,6 +29,17 @@ namespace Android.Widget
             scrolled = Math.Max(0, scrolled + y);
             LayoutRows();
             Scroll?.Invoke(this, new ScrollEventArgs(this, FirstVisiblePosition, ChildCount, Adapter?.Count ?? 0));
+        }
+
+        public override bool OnTouchEvent(MotionEvent e)
+        {
+            if (e.Action == MotionEventActions.Move)
+            {
+                ScrollListBy((int)(lastY - e.GetY()));
+            }
+
+            lastY = e.GetY();
+            return true;
         }
 
         protected override void OnLayout(bool changed, int l, int t, int r, int b)

@@ -206,6 +206,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
             // template.
             _viewPager.Adapter?.Dispose();
             _viewPager.Adapter = new GeneralPageAdapter(_element);
+            _currentIndex = 0;
             _viewPager.Adapter.NotifyDataSetChanged();
 
             //Set default pager

@@ -658,6 +658,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
             
             SetItems(copy);
             paginationListener?.CalculateCurrentPage(false);
+            var shift = Element?.Header != null && !Element.UseFirstItemAsHeader ? 1 : 0;
 
             switch (e.Action)
             {
@@ -677,18 +678,18 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
                     
                     break;
                 case NotifyCollectionChangedAction.Remove:
-                    // The indices come from the source collection, while the adapter list may lack
-                    // the header item. With UseFirstItemAsHeader set, they are one ahead of the
-                    // adapter position.
-                    _adapter.NotifyItemRangeRemoved(e.OldStartingIndex, e.OldItems.Count);
+                    // The indices come from the source collection. The adapter has the header at 0:
+                    // with UseFirstItemAsHeader it is the source's first item, so they match; an
+                    // explicit Header comes before the items, so they shift by one.
+                    _adapter.NotifyItemRangeRemoved(e.OldStartingIndex + shift, e.OldItems.Count);
                     break;
                 
                 case NotifyCollectionChangedAction.Move:
-                    // Each moved item goes from its old index to its new one, as the event gives them.
+                    // Each moved item goes from its old index to its new one, shifted by the header.
                     for (var i = 0; i < e.NewItems.Count; i++)
                     {
                         if (Element != null)
-                            _adapter.NotifyItemMoved(e.OldStartingIndex + i, e.NewStartingIndex + i);
+                            _adapter.NotifyItemMoved(e.OldStartingIndex + i + shift, e.NewStartingIndex + i + shift);
                     }
 
                     break;
@@ -696,7 +697,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
                 case NotifyCollectionChangedAction.Replace:
                     // Replace only rebinds the range in place. It assumes the item count did not
                     // change.
-                    _adapter.NotifyItemRangeChanged(e.NewStartingIndex, e.NewItems.Count);
+                    _adapter.NotifyItemRangeChanged(e.NewStartingIndex + shift, e.NewItems.Count);
                     break;
             }
         }

@@ -246,6 +246,8 @@ namespace Sybenia.Mobile.Droid.Services.TormeMexSdk
                     return f;
                 case double d:
                     return d;
+                case bool b:
+                    return b;
             }
 
             return obj as Java.Lang.Object;

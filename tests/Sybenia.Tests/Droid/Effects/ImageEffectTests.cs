@@ -14,8 +14,9 @@ using Xunit;
 namespace Sybenia.Tests.Droid.Effects
 {
     /// <summary>
-    /// The images come from a server of the test's own on 127.0.0.1: a 32 x 16 checkerboard at /photo.png, nothing
-    /// elsewhere; or from the app's drawables (placeholder.png, the nine-patch frame.9.png, 10 x 10 without its marks).
+    /// The images come from a server of the test's own on 127.0.0.1: a 32 x 16 checkerboard at /photo.png, a blank
+    /// 64 x 16 at /wide.png, nothing elsewhere; or from the app's drawables (placeholder.png, the nine-patch
+    /// frame.9.png, 10 x 10 without its marks).
     /// </summary>
     [Collection("XForms")]
     public class ImageEffectTests : EffectTest, IDisposable
@@ -43,12 +44,15 @@ namespace Sybenia.Tests.Droid.Effects
                 for (var y = 0; y < 16; y++)
                     photo.SetPixel(x, y, (x / 4 + y / 4) % 2 == 0 ? SKColors.Black : SKColors.White);
             var png = photo.Encode(SKEncodedImageFormat.Png, 100).ToArray();
+            using var blank = new SKBitmap(64, 16);
+            var wide = blank.Encode(SKEncodedImageFormat.Png, 100).ToArray();
             while (server.IsListening)
             {
                 var context = await server.GetContextAsync();
-                context.Response.StatusCode = context.Request.Url.AbsolutePath == "/photo.png" ? 200 : 404;
-                if (context.Response.StatusCode == 200)
-                    await context.Response.OutputStream.WriteAsync(png);
+                var body = context.Request.Url.AbsolutePath switch { "/photo.png" => png, "/wide.png" => wide, _ => null };
+                context.Response.StatusCode = body != null ? 200 : 404;
+                if (body != null)
+                    await context.Response.OutputStream.WriteAsync(body);
                 context.Response.Close();
             }
         }
@@ -79,6 +83,13 @@ namespace Sybenia.Tests.Droid.Effects
             Assert.Equal((32, 16), (blurred.Width, blurred.Height));
             Assert.NotSame(loaded, blurred);
             Assert.NotEqual(Pixel(loaded, 3, 3), Pixel(blurred, 3, 3));
+
+            // A new source shows its own picture, not the first one again.
+            finished = new TaskCompletionSource<string>();
+            ImageUrlEffect.SetUrlSource(image, url + "wide.png");
+            image.Source = "wide.png";
+            Assert.Equal(url + "wide.png", await Within(finished));
+            Assert.Equal(64, renderer.BitmapDrawable.Bitmap.Width);
 
             var placeholder = new Image();
             ImageUrlEffect.SetUrlSource(placeholder, "placeholder");

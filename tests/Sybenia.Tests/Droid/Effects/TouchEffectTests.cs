@@ -99,6 +99,10 @@ namespace Sybenia.Tests.Droid.Effects
             keyboard.ToggleSoftInput(ShowFlags.Forced, HideSoftInputFlags.None);
             quiet.ScrollListBy(120);
             Assert.True(keyboard.IsSoftInputShown);
+
+            // The list keeps its own touches: a finger dragged 60 px up scrolls it on to row 3.
+            Touch(quiet, (MotionEventActions.Down, 0, 10, 100), (MotionEventActions.Move, 10, 10, 40), (MotionEventActions.Up, 20, 10, 40));
+            Assert.Equal(3, quiet.FirstVisiblePosition);
         }
 
         /// <summary>A finger dragged 100 px up the page scrolls it 100 px, unless scrolling is disabled.</summary>

@@ -93,24 +93,30 @@ namespace Sybenia.Tests.Droid.Grids
             Assert.Equal(new[] { true, false, false, false }, Shown(list, h => CellOf(h).IsSelected));
         }
 
-        [Fact]
-        public void AddingRemovingMovingReplacingAndClearingItemsUpdatesTheCells()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void AddingRemovingMovingReplacingAndClearingItemsUpdatesTheCells(bool header)
         {
             var items = Items(5);
-            var list = ListIn(Show<FabGridViewRenderer>(Grid(items, 1)).View);
+            var grid = Grid(items, 1);
+            grid.Header = header ? new BoxView { HeightRequest = 60 } : null;
+            var list = ListIn(Show<FabGridViewRenderer>(grid).View);
+            string[] Cells() => Shown(list, Item).Skip(header ? 1 : 0).ToArray();
 
             items.Add("item5");
+            Assert.Equal(items, Cells());
             items.RemoveAt(1);
-            Assert.Equal(items, Shown(list, Item));
+            Assert.Equal(items, Cells());
 
             items.Move(0, 2);
-            Assert.Equal(items, Shown(list, Item));
+            Assert.Equal(items, Cells());
 
             items[3] = "new";
-            Assert.Equal(items, Shown(list, Item));
+            Assert.Equal(items, Cells());
 
             items.Clear();
-            Assert.Empty(Shown(list, Item));
+            Assert.Empty(Cells());
         }
 
         [Fact]

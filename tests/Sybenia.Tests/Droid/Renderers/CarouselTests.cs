@@ -76,6 +76,10 @@ namespace Sybenia.Tests.Droid.Renderers
             Assert.Equal(new[] { "Back 27%", "Back 64%", "+0:a", "at 1" }, told);
             Assert.Equal((1, 1), (pager.CurrentItem, carousel.CurrentPosition));
 
+            // A new source shows the same position in it.
+            carousel.ItemsSource = new[] { "x", "y", "z" };
+            Assert.Equal(1, pager.CurrentItem);
+
             // Out of range, or the page shown: nothing turns.
             told.Clear();
             carousel.CurrentPosition = 7;
@@ -103,13 +107,15 @@ namespace Sybenia.Tests.Droid.Renderers
         [Fact]
         public void ARendererGivenAnotherCarouselShowsItsPages()
         {
-            var renderer = Assert.IsType<CarouselRenderer>(Platform.CreateRendererWithContext(NewCarousel("a"), activity));
+            var first = NewCarousel("a", "b");
+            var renderer = Assert.IsType<CarouselRenderer>(Platform.CreateRendererWithContext(first, activity));
+            first.CurrentPosition = 1;
             var other = NewCarousel("x", "y");
             told.Clear();
 
             renderer.SetElement(other);
 
-            Assert.Equal(new[] { "-0", "+0:x", "+1:y", "at 0" }, told);
+            Assert.Equal(new[] { "-0", "-1", "+0:x", "+1:y", "at 0" }, told);
             other.CurrentPosition = 1;
             Assert.Equal(1, Pager(renderer).CurrentItem);
         }

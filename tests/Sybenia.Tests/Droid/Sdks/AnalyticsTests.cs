@@ -39,18 +39,18 @@ namespace Sybenia.Tests.Droid.Sdks
             Assert.True(tormeMex.IsStarted);
             Assert.Contains("startSDK(env-key, http://127.0.0.1/collect, http://127.0.0.1/engage, " + user + ")", Since(mark, "startSDK").Select(Show));
 
-            tormeMex.SendEvent("matchWon", new Dictionary<string, object> { ["level"] = 3, ["hero"] = "knight", ["score"] = 12.5, ["coins"] = 5_000_000_000L, ["at"] = DateTime.UtcNow });
+            tormeMex.SendEvent("matchWon", new Dictionary<string, object> { ["level"] = 3, ["hero"] = "knight", ["score"] = 12.5, ["coins"] = 5_000_000_000L, ["withSound"] = true, ["at"] = DateTime.UtcNow });
             Assert.Equal(
-                new[] { "<init>()", "addParam(backendUserID, " + user + ")", "addParam(level, 3)", "addParam(hero, knight)", "addParam(score, 12.5)", "addParam(coins, 5000000000)", "addParam(at, null)" },
+                new[] { "<init>()", "addParam(backendUserID, " + user + ")", "addParam(level, 3)", "addParam(hero, knight)", "addParam(score, 12.5)", "addParam(coins, 5000000000)", "addParam(withSound, True)", "addParam(at, null)" },
                 On(await Recorded(mark, "matchWon")));
 
             tormeMex.SendTransactionEvent(
-                new Dictionary<string, object> { ["store"] = "google" },
+                new Dictionary<string, object> { ["store"] = "google", ["restored"] = false },
                 new TransactionParams { TransactionName = "Crystal pack", TransactionID = "GPA.1", ProductID = "crystals_75", TransactionType = "PURCHASE", TransactionReceipt = "receipt-1" },
                 new TransactionProduct { VirtualCurrency = new TransactionProduct.VirtualCurrencyProduct { VirtualCurrencyName = "Crystals", VirtualCurrencyType = "PREMIUM", VirtualCurrencyAmount = 75 } },
                 new TransactionProduct { RealCurrency = new TransactionProduct.RealCurrencyProduct { CurrencyType = "USD", Amount = 299 } });
             var transaction = await Recorded(mark, "transaction");
-            Assert.Equal(new[] { "<init>()", "addParam(transactionName, Crystal pack)", "addParam(backendUserID, " + user + ")", "addParam(store, google)" }, On(transaction));
+            Assert.Equal(new[] { "<init>()", "addParam(transactionName, Crystal pack)", "addParam(backendUserID, " + user + ")", "addParam(store, google)", "addParam(restored, False)" }, On(transaction));
 
             // Each chained AddParam goes on in Java on the object the one before returned; a product shows what it holds.
             var chained = Since(mark, "addParam").SkipWhile(c => c.Self != transaction)

@@ -26,6 +26,7 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
 
         void OnTouch(object sender, Android.Views.View.TouchEventArgs args)
         {
+            args.Handled = false;
             // Touching the list closes the keyboard, but not while a pull-to-refresh is running.
             if (effect._HideKeyboardWhenScrolling && !element.IsRefreshing) {
                 Sybenia.Mobile.Core.Helpers.FabHelper.CloseKeyboard();

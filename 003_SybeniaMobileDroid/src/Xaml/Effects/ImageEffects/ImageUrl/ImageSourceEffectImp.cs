@@ -106,7 +106,7 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageUrl
                 if (Uri.IsWellFormedUriString(imageUrl, UriKind.Absolute))
                 {
                     await ImageService.Instance.LoadUrl(imageUrl)
-                                  .CacheKey(_cacheKey)
+                                  .CacheKey(_cacheKey + imageUrl)
                                   .WithCache(CacheType.Disk).Success(() =>
                                   {
                                       ImageLoadingComplete(imageUrl);
