@@ -1,4 +1,4 @@
-// Namespaces MainActivity imports and uses nothing of (DESIGN decision 8: they must exist; this is the smallest way).
+// Namespaces MainActivity imports and uses nothing of: its `using` lines need them to exist.
 namespace Sybenia.Mobile.Core.Models.Base
 {
 }

@@ -26,7 +26,6 @@ namespace Sybenia.ServerStandIn
     {
         readonly WebApplication app;
         int pongs;
-        int answered;
 
         StandInServer(WebApplication app)
         {
@@ -39,9 +38,6 @@ namespace Sybenia.ServerStandIn
 
         /// <summary>Pongs sent so far.</summary>
         public int Pongs => Volatile.Read(ref pongs);
-
-        /// <summary>JSON requests answered so far.</summary>
-        public int Answered => Volatile.Read(ref answered);
 
         /// <summary>
         /// Listens on 127.0.0.1 at the port (0: one the system picks); Port tells which.
@@ -159,8 +155,6 @@ namespace Sybenia.ServerStandIn
             {
                 return JsonConvert.SerializeObject(new ParseError { requestId = string.Empty, text = ex.Message });
             }
-
-            Interlocked.Increment(ref answered);
 
             return JsonConvert.SerializeObject(new UnknownRequestError
             {

@@ -1,4 +1,4 @@
-// Namespaces the renderers import and use nothing of (DESIGN decision 8: they must exist; this is the smallest way).
+// Namespaces the renderers import and use nothing of: their `using` lines need them to exist.
 namespace Sybenia.Mobile.Droid.Receivers
 {
 }

@@ -1,7 +1,7 @@
 // Stand-in for Mono.Android's View touch listener, clicks, enabled state and visibility (no Android here): a touch the
 // view itself gets goes to its touch listener, then its Touch handlers (unless disabled), then to OnTouchEvent; a clickable view takes all its
 // touches and, when enabled, a release is a click that reaches its click listener. A group that intercepts a touch
-// takes it from its children; a generic motion goes to the GenericMotion handlers.
+// takes it from its children. No generic motion (mouse, joystick) happens here, so GenericMotion is never raised.
 using System;
 
 namespace Android.Views
@@ -77,13 +77,6 @@ namespace Android.Views
             }
 
             return true;
-        }
-
-        public bool DispatchGenericMotionEvent(MotionEvent e)
-        {
-            var args = new GenericMotionEventArgs(true, e);
-            GenericMotion?.Invoke(this, args);
-            return GenericMotion != null && args.Handled;
         }
 
         public interface IOnTouchListener

@@ -37,12 +37,6 @@ namespace Java.Lang
 
         public int JniIdentityHashCode => Handle.GetHashCode();
 
-        /// <summary>A fresh handle for a new peer.</summary>
-        public static IntPtr NewHandle()
-        {
-            return PlainJvm.NewObject("java/lang/Object");
-        }
-
         protected void SetHandle(IntPtr value, JniHandleOwnership transfer)
         {
             Handle = value;

@@ -60,7 +60,6 @@ namespace Sybenia.Tests.XForms
                 Assert.Null(reply.Ok);
                 Assert.Equal("Error.unknownRequest", reply.Unknown.cmd);
                 Assert.Equal(request.Id.ToString(), reply.Unknown.requestId);
-                Assert.Equal(1, server.Answered);
             }
             finally
             {

@@ -1,5 +1,5 @@
-// GridAdapter and GroupPhotoCollectionRenderer import this namespace and use nothing of it (DESIGN decision 8: it
-// must exist; this is the smallest way).
+// GridAdapter and GroupPhotoCollectionRenderer import this namespace and use nothing of it: their `using` lines need it
+// to exist.
 namespace Sybenia.Mobile.Droid.Natives.GridView
 {
 }

@@ -55,7 +55,16 @@ namespace Sybenia.Mobile.Droid.Services.AppsFlyerSdk
             // Strings, numbers and booleans are boxed as Java values; anything else must already be
             // a Java object or it becomes null.
             foreach (var p in param)
-                parameters.Add(p.Key, p.Value switch { string s => s, int i => i, long l => l, float f => f, double d => d, bool b => b, _ => p.Value as Java.Lang.Object });
+                parameters.Add(p.Key, p.Value switch
+                {
+                    string s => s,
+                    int i => i,
+                    long l => l,
+                    float f => f,
+                    double d => d,
+                    bool b => b,
+                    _ => p.Value as Java.Lang.Object
+                });
 
             AppsFlyerLib.Instance.TrackEvent(context,
                 eventName, parameters);

@@ -43,8 +43,7 @@ namespace Sybenia.Mobile.Droid.Services.Pushwoosh
                 PushwooshInApp.Instance.UserId = userId;
 
 
-                // The callback is replaced on each call, so a later unregister uses the most
-                // recent one.
+                // The callback is replaced on each call.
                 callback = new PushDataManager();
                 callback.Callback = OnCallbackResult;
 

@@ -18,9 +18,6 @@ namespace Sybenia.Mobile.Core.Controls.CarouselView
 
         public DataTemplate ItemTemplate { get; set; }
 
-        /// <summary>Pages that scroll themselves.</summary>
-        public IReadOnlyList<IScrollableView> ScrollableViews => scrollableViews;
-
         public void RegistrateScrollableViews(IScrollableView view)
         {
             scrollableViews.Add(view);

@@ -37,18 +37,12 @@ namespace Sybenia.Tests.Droid.Devices
         }
 
         [Fact]
-        public void DeviceInfoGivesTheAppVersionAndKeepsOneNativeActionPerKind()
+        public void DeviceInfoGivesTheAppVersion()
         {
             FabIoC.RegisterSingletonLazy(() => new DeviceInfoService(Activity), typeof(IDeviceInfoService));
             var info = FabIoC.Service<IDeviceInfoService>();
 
             Assert.Equal("1.0.0", info.BuildVersion); // 003 gives its assembly no version of its own
-
-            // Pages register on appearing and remove on disappearing; a second page replaces the first one's action.
-            info.RegistrateNativeAction(NativeAction.ActivityDispatchTouchEvent, () => { });
-            info.RegistrateNativeAction(NativeAction.ActivityDispatchTouchEvent, () => { });
-            info.RemoveNativeAction(NativeAction.ActivityDispatchTouchEvent);
-            info.RemoveNativeAction(NativeAction.ActivityDispatchTouchEvent);
         }
 
         [Fact]

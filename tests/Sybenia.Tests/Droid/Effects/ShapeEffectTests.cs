@@ -6,7 +6,6 @@ using Sybenia.Mobile.Core.Xaml.Effects;
 using Sybenia.Mobile.Droid.Renderers.Base.Containers;
 using Sybenia.Mobile.Droid.Renderers.Base.Controls;
 using Sybenia.Mobile.Droid.Renderers.Controls.XControls;
-using Sybenia.Mobile.Droid.Xaml.Effects.ViewCircle;
 using Xamarin.Forms;
 using Xunit;
 using AListView = Android.Widget.ListView;
@@ -22,7 +21,6 @@ namespace Sybenia.Tests.Droid.Effects
         {
             var names = new[] { "Blur", "ViewCircle", "CustomBoxView", "CustomCachedImage", "CustomEditor", "CustomEntry", "CustomListView", "CustomPicker", "CustomWebView", "CustomizeButton", "CustomizeLabel", "Font", "OldFont", "RichText", "GradientMask", "Hitbox", "ImageCircle", "ImageLoaded", "ImageSource", "ImageSourceResolution", "ImageResizable", "LayoutBackground" };
             Assert.All(names, n => Assert.EndsWith(n + "EffectImp", Effect.Resolve($"Sybenia.{n}Effect").GetType().Name));
-            Assert.IsType<ViewCircleEffectImp>(Effect.Resolve("Sybenia.ViewCircleEffect"));
         }
 
         /// <summary>40 x 60 Forms units are 120 x 180 px: a circle's radius is 60 px.</summary>

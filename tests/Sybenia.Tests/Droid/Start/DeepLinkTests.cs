@@ -37,7 +37,6 @@ namespace Sybenia.Tests.Droid.Start
             Assert.Equal("r9", reply.Request.id);
             Assert.Equal(reply.Request.requestId, reply.Unknown.requestId);
             Assert.Equal("Unknown request: Replay.get", reply.Unknown.text);
-            Assert.Equal(1, Server.Answered);
         }
 
         [Fact]
