@@ -9,7 +9,7 @@ namespace Sybenia.Mobile.Core
     /// The Forms application. It loads the app's X.Forms configuration (app.xml): the lifecycle service that the
     /// platform's resume and sleep reach, and the link to the server, which connects at once; both are registered in
     /// FabIoC. MainPage is a plain NavigationPage, so links can push pages onto it; a broadcast page popped off it
-    /// releases its native page.
+    /// stops its stream and releases its native page.
     /// </summary>
     public class App : Application
     {

@@ -2,8 +2,8 @@
 // [Activity(MainLauncher = true)]) with a launch intent (a link on the command line is its data), follows the activity
 // that one starts, takes it from OnCreate to OnPostResume, waits a few seconds for the app's link to its server, hands
 // `--push <json>` to the running MainActivity as a tapped notification does (a new intent with the PUSH_RECEIVE_EVENT
-// extra), then pauses and stops it, and prints what the app did: its lifecycle, its link, its pages, whether a
-// broadcast page's stream view was attached, and its log.
+// extra), then pauses and stops it, and prints what the app did: its lifecycle, its link, its pages, the streams a
+// broadcast page had the streaming SDK play, and its log.
 // Start the stand-in server first: dotnet run --project stubs/Server -- 5000
 using System;
 using System.IO;
@@ -12,6 +12,7 @@ using System.Reflection;
 using System.Threading.Tasks;
 using Android.App;
 using Android.Content;
+using Java.Interop;
 using Sybenia.Mobile;
 using Sybenia.Mobile.Core;
 using Sybenia.Mobile.Core.Pages.Broadcast;
@@ -93,13 +94,15 @@ namespace Sybenia.Host
             main.DispatchStop();
             await Task.Delay(500);
 
-            var log = Path.Combine(storage, "Documents", "FabDocuments", "logger.txt");
-            var logged = File.Exists(log) ? File.ReadAllText(log) : "";
             if (pages.Any(p => p is BroadcastPage))
             {
-                // The streaming service logs each view it is given to play into.
-                Say("stream view: " + (logged.Contains("Red5Service.SetRootView Finished") ? "attached" : "not attached"));
+                // What reached the streaming SDK's R5Stream, as the JVM recorded it.
+                var plays = PlainJvm.Calls.Where(c => c.Class == "com/garrefen/streaming/R5Stream" && c.Member == "play").Select(c => c.Args[0]).ToList();
+                Say("streams played: " + (plays.Count == 0 ? "(none)" : string.Join(", ", plays)));
             }
+
+            var log = Path.Combine(storage, "Documents", "FabDocuments", "logger.txt");
+            var logged = File.Exists(log) ? File.ReadAllText(log) : "";
 
             Say($"the app's log ({log}):");
             Console.WriteLine(logged);

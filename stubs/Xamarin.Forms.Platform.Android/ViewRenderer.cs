@@ -1,6 +1,7 @@
 // Stand-in for Xamarin.Forms.Platform.Android's ViewRenderer and PageRenderer (the real assembly needs Android): a view
 // renderer holds one native control, laid out to the renderer's whole size, which its effects get as their Control;
-// its element's children get their renderers as any renderer's do (as Forms' AutoPackage).
+// its element's children get their renderers as any renderer's do (as Forms' AutoPackage). A page renderer tells its
+// page when it appears and disappears.
 using System;
 using Android.Content;
 using AView = Android.Views.View;
@@ -57,11 +58,26 @@ namespace Xamarin.Forms.Platform.Android
         }
     }
 
-    public class PageRenderer : VisualElementRenderer<Page>
+    /// <summary>
+    /// A page appears once its view has come into the window (after the renderer's own OnAttachedToWindow, as the
+    /// platform's page containers tell it) and disappears when the view has left it.
+    /// </summary>
+    public class PageRenderer : VisualElementRenderer<Page>, AView.IOnAttachStateChangeListener
     {
         public PageRenderer(Context context)
             : base(context)
         {
+            AddOnAttachStateChangeListener(this);
+        }
+
+        void AView.IOnAttachStateChangeListener.OnViewAttachedToWindow(AView attachedView)
+        {
+            Element?.SendAppearing();
+        }
+
+        void AView.IOnAttachStateChangeListener.OnViewDetachedFromWindow(AView detachedView)
+        {
+            Element?.SendDisappearing();
         }
     }
 

@@ -89,7 +89,15 @@ namespace Android.App
 
         public void DispatchResume() => OnResume();
 
-        public void DispatchPostResume() => OnPostResume();
+        /// <summary>As on Android, the window (with the activity's content) is shown once the activity has first resumed.</summary>
+        public void DispatchPostResume()
+        {
+            OnPostResume();
+            if (!Window.DecorView.IsAttachedToWindow)
+            {
+                Window.DecorView.DispatchAttachedToWindow();
+            }
+        }
 
         public void DispatchPause() => OnPause();
 

@@ -281,9 +281,10 @@ namespace Android.Support.V7.Widget
                 SetScrollState(ScrollStateDragging);
             }
 
+            // As Android's, a list with a layout manager takes the gesture its items don't.
             if (!dragging)
             {
-                return base.DispatchTouchEvent(e);
+                return base.DispatchTouchEvent(e) || layout != null;
             }
 
             DispatchTouchToSelf(e);

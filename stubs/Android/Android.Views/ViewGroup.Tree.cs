@@ -1,6 +1,6 @@
 // Stand-in for Mono.Android's ViewGroup children, focus and touch dispatch (no Android here): a group keeps its child
-// views in order; a touch goes to the topmost child under it (in the child's coordinates), else to the group itself (its touch
-// listener first).
+// views in order; a gesture goes to the topmost child under its Down that takes it (in the child's coordinates), else
+// to the group itself (its touch listener first).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -10,6 +10,7 @@ namespace Android.Views
     public partial class ViewGroup : IViewParent
     {
         readonly List<View> children = new List<View>();
+        View touchTarget;
 
         public ViewGroup(Context context)
             : base(context)
@@ -46,6 +47,7 @@ namespace Android.Views
             if (children.Remove(view))
             {
                 view.Parent = null;
+                touchTarget = touchTarget == view ? null : touchTarget;
                 if (view.IsAttachedToWindow) view.DispatchDetachedFromWindow();
             }
         }
@@ -69,10 +71,37 @@ namespace Android.Views
             return null;
         }
 
+        /// <summary>
+        /// A Down goes to the topmost child under it, and the child that takes it gets the gesture's later touches (in its
+        /// coordinates, wherever the finger is) until Up or Cancel, as on Android; a group that intercepts takes the rest
+        /// of the gesture itself.
+        /// </summary>
         public override bool DispatchTouchEvent(MotionEvent e)
         {
-            if (OnInterceptTouchEvent(e)) return DispatchTouchToSelf(e);
-            for (var i = children.Count - 1; i >= 0; i--)
+            var down = e.ActionMasked == MotionEventActions.Down;
+            if (down)
+            {
+                touchTarget = null;
+            }
+
+            if ((down || touchTarget != null) && OnInterceptTouchEvent(e))
+            {
+                touchTarget = null;
+                return DispatchTouchToSelf(e);
+            }
+
+            if (touchTarget != null)
+            {
+                var target = touchTarget;
+                if (e.ActionMasked == MotionEventActions.Up || e.ActionMasked == MotionEventActions.Cancel)
+                {
+                    touchTarget = null;
+                }
+
+                return DispatchTouchTo(target, e);
+            }
+
+            for (var i = children.Count - 1; down && i >= 0; i--)
             {
                 var child = children[i];
                 var x = e.GetX();
@@ -82,16 +111,22 @@ namespace Android.Views
                     continue;
                 }
 
-                e.OffsetLocation(-child.Left, -child.Top);
-                var handled = child.DispatchTouchEvent(e);
-                e.OffsetLocation(child.Left, child.Top);
-                if (handled)
+                if (DispatchTouchTo(child, e))
                 {
+                    touchTarget = child;
                     return true;
                 }
             }
 
             return DispatchTouchToSelf(e);
+        }
+
+        static bool DispatchTouchTo(View child, MotionEvent e)
+        {
+            e.OffsetLocation(-child.Left, -child.Top);
+            var handled = child.DispatchTouchEvent(e);
+            e.OffsetLocation(child.Left, child.Top);
+            return handled;
         }
     }
 }

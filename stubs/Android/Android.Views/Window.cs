@@ -1,5 +1,6 @@
 // Stand-in for Mono.Android's Android.Views.Window (no Android here): an activity's window keeps its flags, layout
-// attributes and soft input mode; its decor view holds the activity's content.
+// attributes and soft input mode; its decor view holds the activity's content and comes into the window when the
+// activity is first resumed.
 using System;
 using Android.Content;
 using Android.Widget;
@@ -11,7 +12,6 @@ namespace Android.Views
         public Window(Context context)
         {
             DecorView = new FrameLayout(context);
-            DecorView.DispatchAttachedToWindow();
         }
 
         public View DecorView { get; }

@@ -211,7 +211,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
 
             //Set default pager
             SetCurrentItem(_element.CurrentPosition, false);
-            Element.SendPositionChanged(Element.CurrentPosition);
+            Element.SendPositionChanged(_currentIndex);
         }
 
         void INativeControl.SetPosition(int position)

@@ -451,8 +451,9 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
             if (_layoutManager is GridLayoutManager gridLayoutManager)
             {
                 // The span count must be at least 1. The count is 0 when the width is narrower
-                // than one item or the source is empty.
+                // than one item or the source is empty. The header fills a row of that count.
                 gridLayoutManager.SpanCount = System.Math.Max(1, items);
+                gridLayoutManager.SetSpanSizeLookup(new GridSpanSizeLookup(_adapter, gridLayoutManager.SpanCount) { SpanIndexCacheEnabled = true });
                 
             }
 

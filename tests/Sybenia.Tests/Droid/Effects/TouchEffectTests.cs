@@ -59,7 +59,8 @@ namespace Sybenia.Tests.Droid.Effects
 
         /// <summary>
         /// A label placed at (50, 50) units in a layout is at 150 px: a tap 20 px (7 units) left of it is inside its
-        /// 10-unit border, one 40 px left of it is not; a fast drag to the right on it swipes right.
+        /// 10-unit border, one 40 px left of it is not; a fast drag to the right on it swipes right, and one up swipes up
+        /// wherever it is released.
         /// </summary>
         [Fact]
         public void HitboxInAContainerTakesTapsInsideTheEnlargedBorder()
@@ -72,7 +73,9 @@ namespace Sybenia.Tests.Droid.Effects
             Assert.False(Touch(container, (MotionEventActions.Down, 1000, 110, 160), (MotionEventActions.Up, 1050, 110, 160)));
             Touch(container, (MotionEventActions.Down, 2000, 160, 160), (MotionEventActions.Up, 2050, 160, 160));
             Touch(container, (MotionEventActions.Down, 3000, 155, 160), (MotionEventActions.Move, 3010, 195, 160), (MotionEventActions.Move, 3020, 235, 160), (MotionEventActions.Up, 3030, 265, 160));
-            Assert.Equal(new[] { "tap", "tap", "swipe Right" }, heard.Where(h => !h.StartsWith("pan")));
+            // Released 60 px above the label, a fast drag up is still the label's.
+            Touch(container, (MotionEventActions.Down, 4000, 200, 200), (MotionEventActions.Move, 4010, 200, 160), (MotionEventActions.Move, 4020, 200, 120), (MotionEventActions.Up, 4030, 200, 90));
+            Assert.Equal(new[] { "tap", "tap", "swipe Right", "swipe Up" }, heard.Where(h => !h.StartsWith("pan")));
         }
 
         /// <summary>Rows of the stand-in's list are 51 px high.</summary>

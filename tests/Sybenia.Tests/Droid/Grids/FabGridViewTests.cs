@@ -68,6 +68,12 @@ namespace Sybenia.Tests.Droid.Grids
             Assert.Equal(new[] { null, "item0", "item1", "item2", "item3", null }, Shown(list, Item));
             Assert.Equal("0,0 0,180 540,180 0,480 540,480 0,780", string.Join(" ", Tops(list)));
 
+            // With no row limit (-1), the header fills a row of the span count the width gives.
+            grid = Grid(Items(4), -1);
+            grid.Header = new BoxView { HeightRequest = 60 };
+            list = ListIn(Show<FabGridViewRenderer>(grid).View);
+            Assert.Equal("0,0 0,180 540,180 0,480 540,480", string.Join(" ", Tops(list)));
+
             grid = Grid(Items(4));
             grid.UseFirstItemAsHeader = true;
             list = ListIn(Show<FabGridViewRenderer>(grid).View);

@@ -86,6 +86,14 @@ namespace Sybenia.Tests.Droid.Renderers
             carousel.ScrollTo(1);
             Assert.Empty(told);
             Assert.Equal(1, pager.CurrentItem);
+
+            // A source too short for the position: the carousel is at the page the pager shows, and a drag left goes forward.
+            carousel.CurrentPosition = 2;
+            carousel.ItemsSource = new[] { "p", "q" };
+            Assert.Equal((0, 0), (pager.CurrentItem, carousel.CurrentPosition));
+            told.Clear();
+            Drag(renderer, 800, 500, 100, 100);
+            Assert.Equal(new[] { "Forward 27%", "Forward 64%", "at 1" }, told.Where(t => !t.StartsWith("+") && !t.StartsWith("-")));
         }
 
         [Fact]

@@ -78,58 +78,52 @@ namespace Sybenia.Tests.Droid.Renderers
             Assert.Equal((1, 0), (quiet.Disappeared, untold.Disappeared));
         }
 
-        /// <summary>
-        /// The stream of the broadcast page on top, asked for and shown. The app's first resume tears down the (not yet
-        /// asked for) stream, which takes the streaming service a second: the stream is asked for after that.
-        /// </summary>
-        static async Task<BroadcastPageRenderer> Streaming(string id)
+        /// <summary>The broadcast page on top, once it shows the stream it asked for.</summary>
+        static async Task<BroadcastPageRenderer> Streaming()
         {
-            await Task.Delay(1500);
-            var red5 = FabIoC.Service<IRed5Service>();
-            red5.InitializeConfiguration(
-                new Red5Connection { Host = "127.0.0.1", Port = 8554, ContextName = "live", LicenseKey = "KEY-1", BundleId = "com.sybenia" },
-                new Red5Video { BufferTime = 0.5f, StreamBufferTime = 2 },
-                new Red5Camera { Width = 640, Height = 480, Bitrate = 750 });
             var renderer = Assert.IsType<BroadcastPageRenderer>(Platform.GetRenderer(Assert.IsType<BroadcastPage>(Pages.Last())));
-            await red5.ExecuteStreamAsync(StreamBehaviorType.Subscribe, id);
             Assert.True(await WaitUntil(() => renderer.GetChildAt(0) is R5VideoView));
             return renderer;
         }
 
-        static int Plays(string id) => PlainJvm.Calls.Count(c => c.Member == "play" && Equals(c.Args[0], id));
+        static int Calls(string member, string id) => PlainJvm.Calls.Count(c => c.Class == "com/garrefen/streaming/R5Stream" && c.Member == member && (id == null || Equals(c.Args[0], id)));
 
-        /// <summary>The app is launched with the broadcast's link.</summary>
+        /// <summary>The app is launched with the broadcast's link; a resume plays the stream again (a second later).</summary>
         [Fact]
-        public async Task ABroadcastPageShowsTheStreamLaysItOutAndResumesItWhenTheAppDoes()
+        public async Task ABroadcastPagePlaysItsStreamLaysItOutAndResumesItWhenTheAppDoes()
         {
             var main = Start("https://streamapp.example/broadcast/b7");
-            var renderer = await Streaming("b7");
+            var renderer = await Streaming();
 
             var video = Assert.IsType<R5VideoView>(renderer.GetChildAt(0));
             renderer.Measure(AView.MeasureSpec.MakeMeasureSpec(720, Android.Views.MeasureSpecMode.Exactly), AView.MeasureSpec.MakeMeasureSpec(1280, Android.Views.MeasureSpecMode.Exactly));
             renderer.Layout(0, 0, 720, 1280);
             Assert.Equal((720, 1280, 720, 1280), (video.MeasuredWidth, video.MeasuredHeight, video.Width, video.Height));
 
-            Assert.Equal(1, Plays("b7"));
+            Assert.True(await WaitUntil(() => Calls("play", "b7") == 1));
             main.DispatchPause();
             main.DispatchResume();
-            Assert.True(await WaitUntil(() => Plays("b7") == 2));
+            Assert.True(await WaitUntil(() => Calls("play", "b7") == 2));
         }
 
-        /// <summary>The streaming service would play again (a second after a resume) into the page it was last given.</summary>
+        /// <summary>A page pushed on the running app plays its stream; popped, it stops it, and a resume plays nothing.</summary>
         [Fact]
-        public async Task ABroadcastPagePoppedLetsItsStreamGo()
+        public async Task ABroadcastPagePoppedStopsItsStream()
         {
             var main = Start();
             await Application.Current.MainPage.Navigation.PushAsync(new ContentPage());
             main.DispatchNewIntent(View("https://streamapp.example/broadcast/b8"));
-            await Streaming("b8");
+            await Streaming();
+            Assert.True(await WaitUntil(() => Calls("play", "b8") == 1));
+            var stops = Calls("stop", null);
 
             await Application.Current.MainPage.Navigation.PopAsync();
+            Assert.True(await WaitUntil(() => Calls("stop", null) == stops + 1));
+            Assert.Equal(StreamBehaviorType.None, FabIoC.Service<IRed5Service>().CurrentStreamBehaviorState);
             main.DispatchPause();
             main.DispatchResume();
 
-            Assert.False(await WaitUntil(() => Plays("b8") > 1, 2));
+            Assert.False(await WaitUntil(() => Calls("play", "b8") > 1, 2));
         }
 
         /// <summary>A touch anywhere on a page, as the activity dispatches it, hides the keyboard of its text field.</summary>

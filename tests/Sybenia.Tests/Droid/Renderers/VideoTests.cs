@@ -55,6 +55,7 @@ namespace Sybenia.Tests.Droid.Renderers
             {
                 renderer = (XVideoViewRenderer)Platform.CreateRendererWithContext(video, activity);
                 activity.SetContentView(renderer);
+                activity.DispatchPostResume();
             });
         }
 
