@@ -1,9 +1,9 @@
 // The host: it plays Android's part for the app, and no more. It launches the app's launcher activity (SplashActivity,
 // [Activity(MainLauncher = true)]) with a launch intent (a link on the command line is its data), follows the activity
-// that one starts, takes it from OnCreate to OnPostResume, waits a few seconds for the app's link to its server, hands
-// `--push <json>` to the running MainActivity as a tapped notification does (a new intent with the PUSH_RECEIVE_EVENT
-// extra), then pauses and stops it, and prints what the app did: its lifecycle, its link, its pages, the streams a
-// broadcast page had the streaming SDK play, and its log.
+// that one starts, takes it from OnCreate to OnPostResume (after OnCreate, on the app's main thread, as Android does),
+// waits a few seconds for the app's link to its server, hands `--push <json>` to the running MainActivity as a tapped
+// notification does (a new intent with the PUSH_RECEIVE_EVENT extra), then pauses and stops it, and prints what the app
+// did: its lifecycle, its link, its pages, the streams a broadcast page had the streaming SDK play, and its log.
 // Start the stand-in server first: dotnet run --project stubs/Server -- 5000
 using System;
 using System.IO;
@@ -60,11 +60,15 @@ namespace Sybenia.Host
             main.DispatchCreate(null);
             Say($"{next.Component.Class.Name}.OnCreate done");
 
+            // From here on, as on Android, the activity's lifecycle runs on the app's main thread (Forms.Init made it).
             FabIoC.Service<IActivityLifeCycle>().ActivityStateChanged += (sender, state) => Say($"ActivityState {state}");
-            main.DispatchStart();
-            main.DispatchPostCreate(null);
-            main.DispatchResume();
-            main.DispatchPostResume();
+            await Device.InvokeOnMainThreadAsync(() =>
+            {
+                main.DispatchStart();
+                main.DispatchPostCreate(null);
+                main.DispatchResume();
+                main.DispatchPostResume();
+            });
 
             var server = FabIoC.Service<AppCommunicationService>();
             for (var waited = 0; waited < 3000 && !server.IsConnected; waited += 100)
@@ -76,7 +80,7 @@ namespace Sybenia.Host
             if (push != null)
             {
                 Say($"{next.Component.Class.Name}.OnNewIntent, {PushExtra} extra {push}");
-                main.DispatchNewIntent(new Intent().PutExtra(PushExtra, push));
+                await Device.InvokeOnMainThreadAsync(() => main.DispatchNewIntent(new Intent().PutExtra(PushExtra, push)));
             }
 
             var replay = FabIoC.Service<ExternalNavigationService>().Replay;
@@ -90,8 +94,11 @@ namespace Sybenia.Host
             var pages = ((NavigationPage)Xamarin.Forms.Application.Current.MainPage).Navigation.NavigationStack;
             Say("pages: " + (pages.Count == 0 ? "(none pushed)" : string.Join(", ", pages.Select(p => p is BroadcastPage b ? $"BroadcastPage {b.StreamId}" : p.GetType().Name))));
 
-            main.DispatchPause();
-            main.DispatchStop();
+            await Device.InvokeOnMainThreadAsync(() =>
+            {
+                main.DispatchPause();
+                main.DispatchStop();
+            });
             await Task.Delay(500);
 
             if (pages.Any(p => p is BroadcastPage))

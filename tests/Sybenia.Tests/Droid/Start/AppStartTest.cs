@@ -65,13 +65,16 @@ namespace Sybenia.Tests.Droid.Start
             return main;
         }
 
-        /// <summary>OnStart, OnPostCreate, OnResume and OnPostResume, as Android follows OnCreate.</summary>
+        /// <summary>OnStart, OnPostCreate, OnResume and OnPostResume, as Android follows OnCreate: on the app's main thread.</summary>
         protected static MainActivity Show(MainActivity main)
         {
-            main.DispatchStart();
-            main.DispatchPostCreate(null);
-            main.DispatchResume();
-            main.DispatchPostResume();
+            Device.InvokeOnMainThreadAsync(() =>
+            {
+                main.DispatchStart();
+                main.DispatchPostCreate(null);
+                main.DispatchResume();
+                main.DispatchPostResume();
+            }).GetAwaiter().GetResult();
             return main;
         }
 
