@@ -81,11 +81,14 @@ namespace Sybenia.Tests.Droid.Start
             var connected = new TaskCompletionSource<bool>();
             store.Connect(ok => connected.TrySetResult(ok));
             Assert.True(await Within(connected.Task));
-            var products = new TaskCompletionSource<IEnumerable<XProduct>>();
-            store.GetProducts(new[] { "coins_100" }, (found, ok) => products.TrySetResult(found));
+
+            // Bought in the products' answer, as the store allows (it keeps them first): the purchase then joins the
+            // store's pending list on the thread that next takes the answer's handler off it, so neither change is lost.
+            var buying = new TaskCompletionSource<Task<XBuyResult>>();
+            store.GetProducts(new[] { "coins_100" }, (found, ok) => buying.TrySetResult(store.BuyAsync(found.Single())));
 
             // The purchase screen's answer (unpaid: the stand-in store takes no payment) comes back as the activity's result.
-            var bought = await Within(store.BuyAsync((await Within(products.Task)).Single()));
+            var bought = await Within(await Within(buying.Task));
             await store.Disconnect();
 
             Assert.Equal(BuyResultState.UserCancelled, bought.State);
