@@ -80,8 +80,12 @@ namespace Sybenia.Mobile.Droid.Native.Controls.CarouselLayout
             }
 
             formsView.Parent = Element;
+            foreach (var oldTap in formsView.GestureRecognizers.OfType<TapGestureRecognizer>()
+                         .Where(tap => tap.Command is ItemTapCommand).ToList()) {
+                formsView.GestureRecognizers.Remove(oldTap);
+            }
             formsView.GestureRecognizers.Add(new TapGestureRecognizer() {
-                Command = new Command(() => ViewTapped(formsView))
+                Command = new ItemTapCommand(() => ViewTapped(formsView))
             });
 
             var currentView = formsView.ToAndroid(GetSize(formsView));
@@ -94,6 +98,11 @@ namespace Sybenia.Mobile.Droid.Native.Controls.CarouselLayout
         }
 
         void ViewTapped(View sender) { Element.FireItemTapped(sender?.BindingContext); }
+
+        private class ItemTapCommand : Command
+        {
+            public ItemTapCommand(Action execute) : base(execute) { }
+        }
 
         public override void DestroyItem(ViewGroup container, int position, Object @object) {
             var viewPager = (ViewPager) container;
