@@ -9,8 +9,8 @@ using Xamarin.Forms;
 namespace Sybenia.Mobile.Droid.Native.Controls.GridView
 {
     /// <summary>
-    /// Builds row views from the item template or a type selector, with one header view holder
-    /// created once and reused.
+    /// Builds row views from the item template or a type selector, with a header view holder
+    /// that is reused while it is detached.
     /// </summary>
     public class FabRecycleCollectionAdapter : GeneralRecyclerAdapter
     {
@@ -34,13 +34,13 @@ namespace Sybenia.Mobile.Droid.Native.Controls.GridView
 
             if (isHeader)
             {
-                if (_headerViewHolder == null)
+                if (_headerViewHolder == null || _headerViewHolder.ItemView.Parent != null)
                 {
                     view = CreateXView(_element.HeaderTemplate) as Xamarin.Forms.View;
                 }
                 else
                 {
-                    // The header holder is reused so the header view is not built again.
+                    // The detached header holder is reused so the header view is not built again.
                     return _headerViewHolder;
                 }
             }
