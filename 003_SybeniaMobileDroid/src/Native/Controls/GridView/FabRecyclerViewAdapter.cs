@@ -79,6 +79,7 @@ namespace Sybenia.Mobile.Droid.Native.Controls.GridView
                 if (Element.SelectFirst && position == 0 && !_firstSelected)
                 {
                     _firstSelected = true;
+                    _selectedIndex = position;
                     _previousSelectedXfCell = itemGridViewHolder?.ViewHolderContainer?.CurrentViewCell;
                     _previousSelectedXfCell?.SendSelectionChaned(true);
                 }
@@ -310,7 +311,7 @@ namespace Sybenia.Mobile.Droid.Native.Controls.GridView
 
             var widthSpec = MeasureSpecFactory.MakeMeasureSpec((int)context.ToPixels(width), MeasureSpecMode.Exactly);
             var heightSpec = MeasureSpecFactory.MakeMeasureSpec((int)context.ToPixels(height), MeasureSpecMode.Exactly);
-            currentElementRenderer.View.Measure(widthMeasureSpec, heightMeasureSpec);
+            currentElementRenderer.View.Measure(widthSpec, heightSpec);
 
             SetMeasuredDimension(widthSpec, heightSpec);
 
