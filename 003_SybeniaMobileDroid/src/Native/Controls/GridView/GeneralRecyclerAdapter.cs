@@ -112,8 +112,8 @@ namespace Sybenia.Mobile.Droid.Native.Controls.GridView
             else if (isHeader)
             {
                 // The header holder is built once and the same instance is returned on every later
-                // request for the header type.
-                if (_header == null)
+                // request for the header type while it is detached.
+                if (_header == null || _header.ItemView.Parent != null)
                 {
                     Android.Content.Context context = _recyclerView.Context;
                     IVisualElementRenderer rendererWithContext = (_element.HeaderTemplate.CreateContent() as Xamarin.Forms.View).GetOrCreateRendererWithContext(context);
