@@ -145,6 +145,12 @@ namespace Sybenia.Tests.Droid.Grids
 
             grid.ScrollToTop();
             Assert.Equal((0, "item0"), (list.ComputeVerticalScrollOffset(), Shown(list, Item)[0]));
+
+            grid = Grid(Items(20));
+            grid.LoadMoreCommand = new Command(() => loads++);
+            Show<FabGridViewRenderer>(grid);
+            Drag(540, 1900, 540, 100);
+            Assert.Equal(2, loads);
         }
 
         [Fact]

@@ -57,9 +57,9 @@ namespace Sybenia.Mobile.Droid.Native.Controls.GridView
                 // e.g. 2 rows of 3 gives 6.
                 var loadLimit = currentGridView._RowLeftsToLoadMore * (currentGridView.MaxItemsPerRow == 0 ? 1 : currentGridView.MaxItemsPerRow);
 
-                // Exact equality, so it fires only when the last visible position lands on that
-                // value, not when scrolling skips past it.
-                if ((visibleItemCount) == totalItemcCount - loadLimit)
+                // Fires once the last visible position reaches or passes that value, so scrolling
+                // past it still triggers a load.
+                if ((visibleItemCount) >= totalItemcCount - loadLimit)
                 {
                     currentGridView.OnLoadMore();
                 }
