@@ -164,6 +164,9 @@ namespace Sybenia.Tests.Droid.Grids
 
             Assert.Equal((1, 3), (grid.CurrentPage, grid.MaxPages));
             Assert.Equal(new[] { "item6", "item7", "item8", "item9", "item10", "item11" }, Shown(list, Item));
+
+            Drag(900, 150, 300, 150);
+            Assert.Equal(2, grid.CurrentPage);
         }
 
         [Fact]

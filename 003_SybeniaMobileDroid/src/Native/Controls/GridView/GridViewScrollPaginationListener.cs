@@ -155,6 +155,7 @@ namespace Sybenia.Mobile.Droid.Native.Controls.GridView
             {
                 //scroll to left
                 scrollTo = (newPage + 1) * itemsPerPage - 1;
+                if (newPage * itemsPerPage < itemsCount) scrollTo = Math.Min(scrollTo, itemsCount - 1);
             }
             else
             {
