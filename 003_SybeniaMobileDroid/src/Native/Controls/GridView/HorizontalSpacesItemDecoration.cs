@@ -43,7 +43,7 @@ namespace Sybenia.Mobile.Droid.Native.Controls.GridView
                 outRect.Left = _rowSpacing / 2;
             }
 
-            if(position >= (20 - _maxItemsPerRow))
+            if(position >= (_totalCount - _maxItemsPerRow))
             {
                 outRect.Right =_paddingRight;
             }
