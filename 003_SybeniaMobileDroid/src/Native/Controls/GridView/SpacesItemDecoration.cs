@@ -64,7 +64,7 @@ namespace Sybenia.Mobile.Droid.Native.Controls.GridView
 
             }
 
-            if (position == 0 && !hasHeader)
+            if (position >= 0 && position < System.Math.Max(1, _maxItemsPerRow) && !hasHeader)
             {
                 outRect.Top = _topPadding;
             }
