@@ -74,6 +74,17 @@ namespace Sybenia.Mobile.Droid.Renderers.Base.Controls
             return base.OnTouchEvent(e);
         }
 
+        protected override void OnAttachedToWindow()
+        {
+            base.OnAttachedToWindow();
+
+            if (globalListener != null)
+            {
+                ViewTreeObserver.RemoveOnGlobalLayoutListener(globalListener);
+                ViewTreeObserver.AddOnGlobalLayoutListener(globalListener);
+            }
+        }
+
         protected override void OnDetachedFromWindow()
         {
             base.OnDetachedFromWindow();
