@@ -95,10 +95,14 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
             if (contentView == null)
             {
                 contentView = Element.Content;
+            }
+
+            if (contentRenderer == null)
+            {
                 contentRenderer = contentView.GetRenderer();
             }
 
-            if (contentView.Height > 0)
+            if (contentView.Height > 0 && contentRenderer != null)
             {
                 isInited = true;
                 contentNativeView = contentRenderer.View;

@@ -63,6 +63,17 @@ namespace Sybenia.Tests.Droid.Renderers
         }
 
         [Fact]
+        public void AScrollViewGivenItsContentOnceRenderedHoldsIt()
+        {
+            var scroll = new CustomScrollView();
+            var renderer = (CustomScrollViewRenderer)Platform.CreateRendererWithContext(scroll, activity);
+            scroll.Content = new BoxView { HeightRequest = 900 };
+            scroll.Layout(new Rectangle(0, 0, 360, 640));
+
+            Assert.Same(renderer.Control, Platform.GetRenderer(scroll.Content).View.Parent);
+        }
+
+        [Fact]
         public void APanelDraggedPastHalfOrFlungDownOpensElseItClosesAndItsViewIsTold()
         {
             var panel = new BoxView();
