@@ -125,7 +125,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.Draggable
             bool settleToOpen = false;
             // With a range of 1200, a slow release at 700 settles open, toward VerticalRange. A
             // release at 500 settles to OffsetY.
-            if (yvel > AUTO_OPEN_SPEED_LIMIT || draggingBorder > VerticalRange / 2)
+            if (yvel > AUTO_OPEN_SPEED_LIMIT || (yvel >= -AUTO_OPEN_SPEED_LIMIT && draggingBorder > VerticalRange / 2))
                 settleToOpen = true;
             else if (yvel < -AUTO_OPEN_SPEED_LIMIT || draggingBorder < VerticalRange / 2)
                 settleToOpen = false;
