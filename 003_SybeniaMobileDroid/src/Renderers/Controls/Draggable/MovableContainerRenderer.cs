@@ -23,8 +23,8 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.Draggable
             var minvalueYPixels = DeviceHelper.ConvertDpToPixels(minValueY);
 
             // Values at or below the minimum are raised to the minimum converted to pixels, while
-            // larger y is used as given, without conversion.
-            float yForTranslate = y <= minValueY ? minvalueYPixels : (float)y;
+            // larger y is converted to pixels as well.
+            float yForTranslate = y <= minValueY ? minvalueYPixels : (float)DeviceHelper.ConvertDpToPixels(y);
             ViewGroup.Animate().TranslationY(yForTranslate).SetInterpolator(new DecelerateInterpolator());
         }
 
