@@ -35,9 +35,13 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
 
             if (args.OldElement != null)
             {
-                // Replacing the element disposes this renderer, and _disposed then stays set.
-                // After that, the disposal logic does not run a second time.
-                Dispose(true);
+                // Replacing the element releases the gesture objects of the old element only.
+                GenericMotion -= OnGenericMotion;
+                Touch -= OnTouch;
+                _listener?.Dispose();
+                _detector?.Dispose();
+                _listener = null;
+                _detector = null;
             }
 
             if (args.NewElement != null)
@@ -63,8 +67,8 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
 
                 // The listener is disposed first, which sets its own flag, so any gesture
                 // callbacks already queued return false instead of reaching the element.
-                _listener.Dispose();
-                _detector.Dispose();
+                _listener?.Dispose();
+                _detector?.Dispose();
 
                 _listener = null;
                 _detector = null;
