@@ -37,6 +37,8 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
 		private SwipeRefreshLayout _swipeRefreshLayout;
 		private ARecyclerView _recyclerView;
 		private GridSpacingItemDecoration _itemDecoration;
+		private RecycleCollectionViewScrollListener _scrollListener;
+		private LinearSnapHelper _snapHelper;
 		private GeneralRecyclerAdapter _gridAdapter;
 		private FabRecycleCollectionView _element;
 		private ARecyclerView.LayoutManager _layoutManager;
@@ -226,11 +228,14 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
 			_recyclerView.HasFixedSize = true;
 			_recyclerView.NestedScrollingEnabled = true;
 
+			_snapHelper?.AttachToRecyclerView(null);
+			_snapHelper = null;
 			if (_element.IsHorizontal)
 			{
 				// A snap helper is attached only for horizontal lists, so vertical grids scroll
 				// freely.
-				new LinearSnapHelper().AttachToRecyclerView(_recyclerView);
+				_snapHelper = new LinearSnapHelper();
+				_snapHelper.AttachToRecyclerView(_recyclerView);
 			}
 
 			_swipeRefreshLayout.Enabled = _element.IsPullToRefreshEnabled;
@@ -265,9 +270,20 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
 				_element.IsHorizontal ? GridLayoutManager.Horizontal : GridLayoutManager.Vertical, false);
 			_recyclerView.SetLayoutManager(_layoutManager);
 
+			if (_itemDecoration != null)
+			{
+				_recyclerView.RemoveItemDecoration(_itemDecoration);
+			}
+
+			if (_scrollListener != null)
+			{
+				_recyclerView.RemoveOnScrollListener(_scrollListener);
+			}
+
 			_itemDecoration = new GridSpacingItemDecoration(_element, _context);
 			_recyclerView.AddItemDecoration(_itemDecoration);
-			_recyclerView.AddOnScrollListener(new RecycleCollectionViewScrollListener(_element, _layoutManager));
+			_scrollListener = new RecycleCollectionViewScrollListener(_element, _layoutManager);
+			_recyclerView.AddOnScrollListener(_scrollListener);
 		}
 
 		private void UpdateAdapteAttachedField()
