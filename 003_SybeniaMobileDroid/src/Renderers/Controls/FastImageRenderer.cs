@@ -52,9 +52,9 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
 
             if (args.OldElement != null)
             {
-                // Disposing on element replacement sets _disposed, so every later property update
-                // returns early.
-                Dispose(true);
+                // On element replacement only the old element's load is cancelled; the renderer
+                // stays usable for the new element.
+                CancelLoading();
             }
 
             if (args.NewElement != null)

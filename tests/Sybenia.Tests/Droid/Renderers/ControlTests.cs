@@ -116,6 +116,9 @@ namespace Sybenia.Tests.Droid.Renderers
             var request = Assert.IsType<PipelineDraweeController>(drawee.Controller).ImageRequest;
             Assert.Equal(("http://127.0.0.1:8080/b.jpg", true), (request.SourceUri.ToString(), request.ProgressiveRenderingEnabled));
             Assert.Equal(ScaleType.FitXy, drawee.GetScaleType());
+
+            renderer.SetElement(new FastImage { Source = "http://127.0.0.1:8080/c.jpg" });
+            Assert.Equal("http://127.0.0.1:8080/c.jpg", drawee.ImageUri.ToString());
         }
     }
 }
