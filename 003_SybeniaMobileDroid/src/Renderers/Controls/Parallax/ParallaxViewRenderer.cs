@@ -38,10 +38,14 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.Parallax
                 SetNativeControl(CreateNativeControl());
             }
 
-            // An element swap disposes the builder and sets the disposed flag, and later property
-            // changes are ignored.
-            if (args.OldElement != null)
-                Dispose(true);
+            // An element swap replaces the builder and coordinator with ones made for the new
+            // element.
+            if (args.OldElement != null && args.NewElement != null)
+            {
+                _builder.Dispose();
+                _builder = new ParallaxViewBuilder(Element, Context);
+                SetNativeControl(CreateNativeControl());
+            }
             
             if (args.NewElement != null)
             {
