@@ -60,11 +60,10 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
 				e.PropertyName == VisualElement.HeightProperty.PropertyName)
 			{
 				SetRadius();
+				ApplyMask();
 			}
-
-			if (e.PropertyName == XBoxView._GradientInUseProperty.PropertyName ||
-				e.PropertyName == VisualElement.WidthProperty.PropertyName ||
-				e.PropertyName == VisualElement.HeightProperty.PropertyName)
+			else if (e.PropertyName == XBoxView._GradientInUseProperty.PropertyName ||
+				e.PropertyName == VisualElement.WidthProperty.PropertyName)
 			{
 				ApplyMask();
 			}
@@ -102,6 +101,10 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
 				gradientDrawable.SetColor(xBoxView.BackgroundColor.ToAndroid());
 				gradientDrawable.SetShape(ShapeType.Rectangle);
 			}
+			else
+			{
+				gradientDrawable.SetColor(xBoxView.BackgroundColor.ToAndroid());
+			}
 
 			if (xBoxView._Border > 0)
 			{
@@ -119,6 +122,8 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
 			}
 
 			ViewGroup.Background = gradientDrawable;
+			// The gradient was replaced, so let ApplyMask set it again.
+			gradientAdded = false;
 			// Clipping to the outline keeps children inside the rounded corners.
 			ViewGroup.ClipToOutline = true;
 		}
