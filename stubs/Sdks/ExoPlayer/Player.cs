@@ -120,6 +120,18 @@ namespace Com.Google.Android.Exoplayer2
             }
         }
 
+        /// <summary>Lets go of the source and the listeners; nothing is told after it.</summary>
+        public void Release()
+        {
+            lock (sync)
+            {
+                listeners.Clear();
+                videoListeners.Clear();
+                MediaSource = null;
+                PlaybackState = StateIdle;
+            }
+        }
+
         void SetState(int state)
         {
             if (PlaybackState != state)

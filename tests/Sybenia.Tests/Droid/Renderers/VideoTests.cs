@@ -94,6 +94,16 @@ namespace Sybenia.Tests.Droid.Renderers
         }
 
         [Fact]
+        public async Task AVideoGivenItsSourceBeforeItIsShownPlaysIt()
+        {
+            video._Source = Clip;
+            await Show();
+
+            Assert.True(await WaitUntil(() => told.Contains("Playing")));
+            await OnMain(renderer.Dispose);
+        }
+
+        [Fact]
         public async Task FullScreenLetsTheScreenTurnTurnsAreToldAndHlsIsRefused()
         {
             await Show();

@@ -180,6 +180,8 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
         {
             base.OnAttachedToWindow();
             AddPlayerView();
+            if (!isSourceCreated && !string.IsNullOrEmpty(xVideoView?._Source))
+                SetSource();
             UpdateGravity();
         }
 
@@ -556,6 +558,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
                 videoView?.RemoveFromParent();
 
             videoView?.Dispose();
+            videoPlayer?.Release();
             videoPlayer?.Dispose();
             // The element's provider is also disposed, so a disposed renderer cannot be rebound to
             // the same element.
