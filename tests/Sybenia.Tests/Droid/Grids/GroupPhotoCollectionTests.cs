@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using Android.Views;
 using Android.Widget;
 using Sybenia.Mobile.Core.Pages.HomeProfileEdit.View;
@@ -72,6 +73,21 @@ namespace Sybenia.Tests.Droid.Grids
             Assert.Equal(
                 new[] { "p1 0,0,677,677", "p2 720,0,1037,317", "p0 720,360,1037,677", "p3 0,720,317,1037", "empty 360,720,677,1037" },
                 Shown(list, Shows));
+        }
+
+        [Fact]
+        public void AMovedPhotoKeepsItsPlaceWhenScrolledAwayAndBack()
+        {
+            var list = ListIn(Show<GroupPhotoCollectionRenderer>(Photos(Enumerable.Range(0, 20).Select(i => "p" + i).ToList())).View);
+
+            Touch(MotionEventActions.Down, 300, 300);
+            Touch(MotionEventActions.Move, 300, 300, 600);
+            Touch(MotionEventActions.Move, 880, 150, 700);
+            Touch(MotionEventActions.Up, 880, 150, 800);
+            Drag(540, 1900, 540, 100);
+            Drag(540, 100, 540, 1900);
+
+            Assert.Equal(new[] { "p1 0,0,677,677", "p0 720,0,1037,317" }, Shown(list, Shows).Take(2));
         }
 
         [Fact]

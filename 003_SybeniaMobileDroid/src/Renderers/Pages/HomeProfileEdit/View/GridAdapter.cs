@@ -99,10 +99,13 @@ namespace Sybenia.Mobile.Droid.Renderers.Pages.HomeProfileEdit.View
         }
 
         /// <summary>
-        /// Only animates the move; the backing list order is not changed here.
+        /// Moves the item in the backing list and animates the move.
         /// </summary>
         public bool OnItemMove(int fromPosition, int toPosition)
         {
+            object movedItem = _itemSource[fromPosition];
+            _itemSource.RemoveAt(fromPosition);
+            _itemSource.Insert(toPosition, movedItem);
             NotifyItemMoved(fromPosition, toPosition);
             
             return true;
