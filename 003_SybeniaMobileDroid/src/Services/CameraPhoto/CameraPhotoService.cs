@@ -559,8 +559,12 @@ namespace Sybenia.Mobile.Droid.Services.CameraPhoto
                 else if (isDownloadsDocument(uri))
                 {
                     string id = DocumentsContract.GetDocumentId(uri);
+                    if (id.StartsWith("raw:", StringComparison.Ordinal))
+                        return id.Substring(4);
+                    if (!long.TryParse(id, out long downloadId))
+                        return getDataColumn(context, uri, null, null);
                     Android.Net.Uri contentUri = ContentUris.WithAppendedId(
-                            Android.Net.Uri.Parse("content://downloads/public_downloads"), long.Parse(id));
+                            Android.Net.Uri.Parse("content://downloads/public_downloads"), downloadId);
 
                     return getDataColumn(context, contentUri, null, null);
                 }

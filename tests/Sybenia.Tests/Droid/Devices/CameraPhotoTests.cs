@@ -105,6 +105,9 @@ namespace Sybenia.Tests.Droid.Devices
             Activity.DispatchActivityResult(2912, Result.Ok, new Intent().SetData(Shared(mp4, out var path)));
             var video = await Within(picking);
             Assert.Equal((90.5, "1:30", new System.Uri(path), (long)mp4.Length), (video.DurationInSeconds, video.Duration, video.LocalUrl, video.FileSize));
+            // A video from Downloads on newer Android names its file in the document ID.
+            var download = Uri.Parse("content://com.android.providers.downloads.documents/document/" + System.Uri.EscapeDataString("raw:" + path));
+            Assert.Equal(path, download.GetPath(Activity));
 
             // A frame is blank here (nothing decodes video), at the video's size; none past the end.
             var frames = await service.GetFramesAtAsync(path, new List<TimeSpan> { TimeSpan.Zero, TimeSpan.FromSeconds(91) });
