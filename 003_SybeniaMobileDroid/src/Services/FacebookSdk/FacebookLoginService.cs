@@ -83,7 +83,7 @@ namespace Sybenia.Mobile.Droid.Services.FacebookSdk
             FacebookGraphUserDataProcessing userDataRequest = new FacebookGraphUserDataProcessing();
 
             // Fields are only requested after a successful login; otherwise no request is sent and
-            // the awaited task does not complete.
+            // the awaited task completes with null.
             await TryRequestUserData("name,email,gender", userDataRequest);
 
             return await facebookGraphExecutor.InvokeGraph(userDataRequest);
@@ -119,14 +119,18 @@ namespace Sybenia.Mobile.Droid.Services.FacebookSdk
 
         private async Task TryRequestUserData(string fields, GraphRequest.IGraphJSONObjectCallback callback)
         {
-            // A null result means no login has finished yet, so one is started first.
-            if (facebookLoginResult == null)
+            // Without a successful login and a current token, one is started first.
+            if (facebookLoginResult?.LoginResult != LoginResult.Success || AccessToken.CurrentAccessToken == null)
             {
                 LoginResult loginResult = await RequestLogin();
 
                 if (loginResult == LoginResult.Success)
                 {
                     RequestUserData(fields, callback);
+                }
+                else
+                {
+                    callback.OnCompleted(null, null);
                 }
             }
             else

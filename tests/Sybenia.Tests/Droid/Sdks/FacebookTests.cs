@@ -68,7 +68,12 @@ namespace Sybenia.Tests.Droid.Sdks
 
             await facebook.LogoutAsync().WaitAsync(TimeSpan.FromSeconds(5));
             Assert.Equal((string.Empty, string.Empty), (facebook.LoginToken, facebook.UserId));
-            Assert.Null(await facebook.GetUserData().WaitAsync(TimeSpan.FromSeconds(5)));
+            // With no login left, reading the profile asks for one; backing out of it gives none.
+            var screens = Activity.StartedActivities.Count;
+            var data = facebook.GetUserData();
+            Assert.Equal(screens + 1, Activity.StartedActivities.Count);
+            Activity.DispatchActivityResult(Activity.StartedActivities.Last().RequestCode, Result.Canceled, null);
+            Assert.Null(await data.WaitAsync(TimeSpan.FromSeconds(5)));
         }
 
         [Fact]
