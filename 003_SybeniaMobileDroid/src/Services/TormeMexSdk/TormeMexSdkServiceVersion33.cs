@@ -121,7 +121,8 @@ namespace Sybenia.Mobile.Droid.Services.TormeMexSdk
         {
             try
             {
-                if (restartSDKTask != null) await restartSDKTask.Task;
+                var pendingStart = restartSDKTask;
+                if (pendingStart != null) await pendingStart.Task;
 
                 if (delta == null)
                 {
@@ -160,7 +161,8 @@ namespace Sybenia.Mobile.Droid.Services.TormeMexSdk
 
         public async void SendTransactionEvent(Dictionary<string, object> customParams, TransactionParams tParams, TransactionProduct received, TransactionProduct spent)
         {
-            if (restartSDKTask != null) await restartSDKTask.Task;
+            var pendingStart = restartSDKTask;
+            if (pendingStart != null) await pendingStart.Task;
 
             if (delta == null)
             {
