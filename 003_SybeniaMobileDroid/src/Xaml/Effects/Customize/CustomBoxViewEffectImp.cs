@@ -64,6 +64,8 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.Customize
                     shape.SetCornerRadius((float)(effect._CornerRadius * DeviceHelper.DisplayMetrics.Density));
                     shape.SetColor(element.BackgroundColor.ToAndroid());
                     shape.SetShape(ShapeType.Rectangle);
+                } else {
+                    shape.SetColor(element.BackgroundColor.ToAndroid());
                 }
 
                 if (effect._Border > 0) {
