@@ -50,7 +50,7 @@ namespace Sybenia.Tests.Droid.Effects
             Touch(label, (MotionEventActions.Down, 1000, 30, 30), (MotionEventActions.Up, 1050, 30, 30), (MotionEventActions.Down, 1100, 30, 30), (MotionEventActions.Up, 1150, 30, 30));
             Touch(label, (MotionEventActions.Down, 2000, 30, 30), (MotionEventActions.Up, 2600, 30, 30));
             Touch(label, (MotionEventActions.Down, 3000, 0, 30), (MotionEventActions.Move, 3010, 30, 30), (MotionEventActions.Move, 3020, 60, 30), (MotionEventActions.Move, 3030, 150, 30), (MotionEventActions.Up, 3040, 160, 30));
-            Assert.Equal(new[] { "tap", "tap", "double tap", "long press", "pan Started 0", "pan Running 10", "pan Running 10", "pan Running 30", "pan Completed 30", "swipe Right" }, heard);
+            Assert.Equal(new[] { "tap", "tap", "double tap", "long press", "pan Started 0", "pan Running 10", "pan Running 20", "pan Running 50", "pan Completed 50", "swipe Right" }, heard);
 
             effect._IsDisabled = true;
             Assert.False(Touch(label, (MotionEventActions.Down, 4000, 30, 30), (MotionEventActions.Up, 4050, 30, 30)));

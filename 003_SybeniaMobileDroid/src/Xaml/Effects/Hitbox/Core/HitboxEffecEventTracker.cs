@@ -48,10 +48,10 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.Hitbox.Core
             // Android reports each scroll step as the previous position minus the current one, so
             // it is negated to make positive mean right or down. It is then converted from pixels
             // to Forms units.
-            _distanceX = -_context.FromPixels(distanceX);
-            _distanceY = -_context.FromPixels(distanceY);
+            _distanceX -= _context.FromPixels(distanceX);
+            _distanceY -= _context.FromPixels(distanceY);
 
-            // Once set, this flag blocks every later pan until a fling clears it.
+            // Once set, this flag blocks every later pan until the next touch or a fling clears it.
             if (e1.PointerCount > 1 || e2.PointerCount > 1)
             {
                 _notOneFingerScrolls = true;
@@ -66,6 +66,9 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.Hitbox.Core
         {
             // Returning false when no gesture is registered stops the rest of this touch sequence
             // from reaching the listener.
+            _notOneFingerScrolls = false;
+            _distanceX = 0;
+            _distanceY = 0;
             return _gestureController?.HasAnyEvent() ?? false;
         }
 
