@@ -132,6 +132,7 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageUrl
                             await ImageService.Instance
                                     .LoadUrl(imageUrl)
                                     .WithCache(CacheType.All)
+                                    .CacheKey(cacheKey)
                                     .LoadingPlaceholder(placeholder, ImageSource.CompiledResource)
                                     .Success(() => ImageLoadingComplete(imageUrl))
                                     .Error(ErrorProcessing)
@@ -143,6 +144,7 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageUrl
                             await ImageService.Instance
                                     .LoadCompiledResource(imageUrl)
                                     .WithCache(CacheType.All)
+                                    .CacheKey(cacheKey)
                                     .LoadingPlaceholder(placeholder, ImageSource.ApplicationBundle)
                                     .Success(() => ImageLoadingComplete(imageUrl))
                                     .Error(ErrorProcessing)
@@ -154,6 +156,7 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageUrl
                             await ImageService.Instance
                                     .LoadUrl(imageUrl)
                                     .WithCache(CacheType.All)
+                                    .CacheKey(cacheKey)
                                     .LoadingPlaceholder(placeholder, ImageSource.ApplicationBundle)
                                     .Success(() => ImageLoadingComplete(imageUrl))
                                     .Error(ErrorProcessing)
@@ -164,6 +167,7 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageUrl
                             await ImageService.Instance
                                     .LoadCompiledResource(imageUrl)
                                     .WithCache(CacheType.All)
+                                    .CacheKey(cacheKey)
                                     .LoadingPlaceholder(placeholder, ImageSource.CompiledResource)
                                     .Success(() => ImageLoadingComplete(imageUrl))
                                     .Error(ErrorProcessing)
@@ -176,6 +180,7 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageUrl
                             await ImageService.Instance
                                     .LoadUrl(imageUrl)
                                     .WithCache(CacheType.All)
+                                    .CacheKey(cacheKey)
                                     .Success(() => ImageLoadingComplete(imageUrl))
                                     .Error(ErrorProcessing)
                                 .IntoAsync(imageView);
@@ -185,6 +190,7 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageUrl
                             await ImageService.Instance
                                     .LoadCompiledResource(imageUrl)
                                     .WithCache(CacheType.All)
+                                    .CacheKey(cacheKey)
                                     .Success(() => ImageLoadingComplete(imageUrl))
                                     .Error(ErrorProcessing)
                                 .IntoAsync(imageView);
@@ -256,7 +262,8 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.ImageEffects.ImageUrl
                 // The drawable is detached from both views before recycling so no view draws a
                 // recycled bitmap.
                 BitmapDrawable nativewViewsBitmap = RemoveBitmap(nativeImageAsync.Drawable, nativeImageAsync);
-                RemoveBitmap(imageRenderer.BitmapDrawable, (Container as ImageRendererWrapper)?.Control);
+                if (imageRenderer != null)
+                    RemoveBitmap(imageRenderer.BitmapDrawable, (Container as ImageRendererWrapper)?.Control);
 
                 // Memory-cache entry is removed so FFImageLoading does not hand out the bitmap
                 // about to be recycled.
