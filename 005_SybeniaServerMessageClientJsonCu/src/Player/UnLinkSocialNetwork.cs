@@ -7,7 +7,7 @@ namespace Sybenia.Server.Message.Client.Json.Current.Player {
     /// Removes the link to the social network named by type.
     /// </summary>
     public class UnLinkSocialNetwork : ClientRequest {
-        public readonly String type;
+        public String type;
 
         private static readonly Validator SelfValidator = new Validator();
 

@@ -2,6 +2,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Sybenia.Server.Message.Client.Json.Current.Auth;
 using Sybenia.Server.Message.Client.Json.Current.Payload;
+using Sybenia.Server.Message.Client.Json.Current.Player;
 using Xunit;
 using V0Payload = Sybenia.Server.Message.Client.Json.V0.Payload;
 
@@ -29,6 +30,9 @@ namespace Sybenia.Tests.Messages
             Assert.Equal("r1", back.requestId);
             Assert.Equal("fb", back.loginData.facebookToken);
             Assert.True(back.Validate().IsValid);
+
+            var unlink = new UnLinkSocialNetwork { requestId = "r2", type = "facebook" };
+            Assert.Equal("facebook", JsonConvert.DeserializeObject<UnLinkSocialNetwork>(JsonConvert.SerializeObject(unlink)).type);
         }
 
         [Fact]
