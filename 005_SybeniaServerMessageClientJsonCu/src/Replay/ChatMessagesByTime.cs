@@ -26,9 +26,8 @@ namespace Sybenia.Server.Message.Client.Json.Current.Replay
             {
                 RuleFor(_ => _.cmd).Equal("Replay.getChatMessagesByTime");
                 RuleFor(_ => _.replayId).NotEmpty();
-                // NotEmpty rejects 0 for an int, so a window starting at exactly 0 cannot be
-                // requested.
-                RuleFor(_ => _.startFrom).NotEmpty();
+                // A window may start at exactly 0, the very beginning of the replay.
+                RuleFor(_ => _.startFrom).GreaterThanOrEqualTo(0);
                 // A duration of 0 is rejected; negative values still pass.
                 RuleFor(_ => _.duration).NotEmpty();
             }

@@ -2,8 +2,10 @@ using System.Linq;
 using FluentValidation.Results;
 using Sybenia.Server.Message.Client.Json.Current.Auth;
 using Sybenia.Server.Message.Client.Json.Current.Blog;
+using Sybenia.Server.Message.Client.Json.Current.Chat;
 using Sybenia.Server.Message.Client.Json.Current.Payload;
 using Sybenia.Server.Message.Client.Json.Current.Player;
+using Sybenia.Server.Message.Client.Json.Current.Replay;
 using Xunit;
 using V0Payload = Sybenia.Server.Message.Client.Json.V0.Payload;
 
@@ -82,6 +84,13 @@ namespace Sybenia.Tests.Messages
             Assert.Equal(new[] { "loginData.accessToken" }, Failed(login.Validate()));
             login.loginData.accessToken = "token";
             Assert.True(login.Validate().IsValid);
+        }
+
+        [Fact]
+        public void TimeWindowMayStartAtTheVeryBeginning()
+        {
+            Assert.True(new ChatMessagesByTime { requestId = "r1", replayId = "p1", startFrom = 0, duration = 30 }.Validate().IsValid);
+            Assert.True(new BroadcastMessagesByTime { requestId = "r1", broadcastId = "b1", startFrom = 0, duration = 30 }.Validate().IsValid);
         }
 
         [Fact]
