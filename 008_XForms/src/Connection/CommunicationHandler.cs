@@ -113,7 +113,10 @@ namespace X.Forms.Connection
 					var cmd = Helpers.GetCmd(m);
 					list.Add(cmd);
 
-					OnReceive(Helpers.GetRequestId(m), cmd, m);
+					if (cmd != null)
+					{
+						OnReceive(Helpers.GetRequestId(m), cmd, m);
+					}
 				}
 			}
 			else

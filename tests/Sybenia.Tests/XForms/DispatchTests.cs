@@ -89,10 +89,11 @@ namespace Sybenia.Tests.XForms
             var third = TimeRequest();
             dispatcher.Dispatch(second);
             dispatcher.Dispatch(third);
-            // A batch is a JSON array of messages, each one a JSON string.
+            // A batch is a JSON array of messages, each one a JSON string; one without a cmd is passed over.
             link.Receive(JsonConvert.SerializeObject(new[]
             {
                 "{\"cmd\":\"Service.serverTimeOk\",\"requestId\":\"" + second.Id + "\",\"timestamp\":8}",
+                "{\"roomId\":\"r0\"}",
                 "{\"cmd\":\"Lobby.roomClosed\",\"roomId\":\"r2\"}",
                 "{\"cmd\":\"Service.unexpected\",\"requestId\":\"" + third.Id + "\"}"
             }));
