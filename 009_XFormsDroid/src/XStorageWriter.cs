@@ -54,7 +54,11 @@ namespace X.Forms.Droid
                 // Without permission the message is dropped, not queued; a later call writes only
                 // if the user has since granted access. The cast yields null when the context is
                 // not an AppCompatActivity.
-                DeviceHelper.RequestPermission(currentContext as Android.Support.V7.App.AppCompatActivity, permissions, string.Empty);
+                var activity = currentContext as Android.Support.V7.App.AppCompatActivity;
+                if (activity != null)
+                {
+                    DeviceHelper.RequestPermission(activity, permissions, string.Empty);
+                }
             }
         }
 
