@@ -50,9 +50,8 @@ namespace Sybenia.Server.Message.Client.Json.Current.Chat {
 
 				RuleFor(_ => _.broadcastId).NotEmpty();
 
-				// NotEmpty on an int rejects 0, so a start of zero fails validation; negatives
-				// still pass.
-				RuleFor(_ => _.startFrom).NotEmpty();
+				// A window may start at exactly 0, the very beginning of the broadcast.
+				RuleFor(_ => _.startFrom).GreaterThanOrEqualTo(0);
 
 				// A duration of 0 fails validation; a negative duration passes.
 				RuleFor(_ => _.duration).NotEmpty();

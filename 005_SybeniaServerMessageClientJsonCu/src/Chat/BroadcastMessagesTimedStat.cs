@@ -53,8 +53,8 @@ namespace Sybenia.Server.Message.Client.Json.Current.Chat {
 
 				RuleFor(_ => _.broadcastId).NotEmpty();
 
-				// As with the by-time request, 0 fails validation and negative values pass.
-				RuleFor(_ => _.startFrom).NotEmpty();
+				// A window may start at exactly 0, the very beginning of the broadcast.
+				RuleFor(_ => _.startFrom).GreaterThanOrEqualTo(0);
 
 				// A duration of 0 fails validation.
 				RuleFor(_ => _.duration).NotEmpty();
