@@ -83,7 +83,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
             var w = MeasureSpecFactory.MakeMeasureSpec((int) context.ToPixels(width), MeasureSpecMode.Exactly);
             var h = MeasureSpecFactory.MakeMeasureSpec((int) context.ToPixels(result.Request.Height),
                 MeasureSpecMode.Exactly);
-            contentNativeView.Measure(widthMeasureSpec, heightMeasureSpec);
+            contentNativeView.Measure(w, h);
 			SetMeasuredDimension(w, h);
 		}
 

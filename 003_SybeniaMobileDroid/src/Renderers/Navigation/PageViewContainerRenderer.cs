@@ -80,7 +80,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Navigation
             int w = MeasureSpecFactory.MakeMeasureSpec((int)c.ToPixels(width), MeasureSpecMode.Exactly);
             int h = MeasureSpecFactory.MakeMeasureSpec((int)c.ToPixels(height), MeasureSpecMode.Exactly);
 
-            Control.Measure(widthMeasureSpec, heightMeasureSpec);
+            Control.Measure(w, h);
             SetMeasuredDimension(w, h);
         }
 

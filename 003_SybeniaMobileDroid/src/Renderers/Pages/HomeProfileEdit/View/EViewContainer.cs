@@ -58,7 +58,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Pages.HomeProfileEdit.View
       var width = MeasureSpecFactory.MakeMeasureSpec((int)eContext.ToPixels(displayWidth), MeasureSpecMode.Exactly);
       var height = MeasureSpecFactory.MakeMeasureSpec((int)eContext.ToPixels(displayWidth), MeasureSpecMode.Exactly);
 
-      _content.View.Measure(widthMeasureSpec, heightMeasureSpec);
+      _content.View.Measure(width, height);
       SetMeasuredDimension(width, height);
     }
   }
