@@ -19,8 +19,9 @@ using Sybenia.Server.Message.Client.Json.Current.Error;
 namespace Sybenia.ServerStandIn
 {
     /// <summary>
-    /// Answers "ping &lt;id&gt;" with "pong &lt;id&gt;", a JSON request (it can serve none) with 005's
-    /// Error.unknownRequest carrying the request's requestId, and text that is not JSON with 005's Error.parse.
+    /// Answers "ping &lt;id&gt;" with "pong &lt;id&gt;", a JSON request (it can serve none) with
+    /// Sybenia.Server.Message.Client.Json's Error.unknownRequest carrying the request's requestId, and text that is
+    /// not JSON with its Error.parse.
     /// </summary>
     public sealed class StandInServer : IAsyncDisposable
     {

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android's Android.Content.Res.ColorStateList (no Android here): no member is called; it is here because 002 imports
+// Stand-in for Mono.Android's Android.Content.Res.ColorStateList (no Android here): no member is called; it is here because Bind.GarreFen.Droid imports
 // namespace Android.Content.Res.
 namespace Android.Content.Res
 {

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android's Android.Hardware.Display.DisplayManager (no Android here): no member is called; it is here because 002 imports
+// Stand-in for Mono.Android's Android.Hardware.Display.DisplayManager (no Android here): no member is called; it is here because Bind.GarreFen.Droid imports
 // namespace Android.Hardware.Display.
 namespace Android.Hardware.Display
 {

@@ -1,4 +1,4 @@
-// Stand-in for Mono.Android's Android.Media.Audiofx.AudioEffect (no Android here): no member is called; it is here because 002 imports
+// Stand-in for Mono.Android's Android.Media.Audiofx.AudioEffect (no Android here): no member is called; it is here because Bind.GarreFen.Droid imports
 // namespace Android.Media.Audiofx.
 namespace Android.Media.Audiofx
 {

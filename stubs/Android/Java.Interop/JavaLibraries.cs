@@ -1,4 +1,4 @@
-// Stand-in for the Java libraries behind the bindings 001 (TormeMex) and 002 (GarreFen streaming) (no .aar here): the
+// Stand-in for the Java libraries behind the bindings Bind.TormeMex.Droid and Bind.GarreFen.Droid (streaming) (no .aar here): the
 // little state their callers read back from Java. The plain JVM (PlainJvm) asks here before it answers a call's
 // return type's default. TormeMex's DDNA is started from startSDK until stopSDK; an R5Stream's video source is the
 // camera last attached to it.

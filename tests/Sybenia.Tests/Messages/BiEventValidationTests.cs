@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Sybenia.Tests.Messages
 {
-    /// <summary>004: a BI event is valid or not by its DataAnnotations.</summary>
+    /// <summary>Sybenia.Server.Bi.Message.Client: a BI event is valid or not by its DataAnnotations.</summary>
     public class BiEventValidationTests
     {
         static string[] Failed(object o)

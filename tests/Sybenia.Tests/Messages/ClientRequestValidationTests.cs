@@ -11,7 +11,7 @@ using V0Payload = Sybenia.Server.Message.Client.Json.V0.Payload;
 
 namespace Sybenia.Tests.Messages
 {
-    /// <summary>005: a client request is validated before the server handles it.</summary>
+    /// <summary>Sybenia.Server.Message.Client.Json: a client request is validated before the server handles it.</summary>
     public class ClientRequestValidationTests
     {
         static Login NewLogin(LoginType type = LoginType.password)

@@ -8,7 +8,7 @@ using V0Payload = Sybenia.Server.Message.Client.Json.V0.Payload;
 
 namespace Sybenia.Tests.Messages
 {
-    /// <summary>005: requests, replies and errors travel as JSON with cmd and requestId.</summary>
+    /// <summary>Sybenia.Server.Message.Client.Json: requests, replies and errors travel as JSON with cmd and requestId.</summary>
     public class MessageJsonTests
     {
         [Fact]

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Sybenia.Tests.Messages
 {
-    /// <summary>006: a shop request is valid or not by its DataAnnotations and travels as JSON.</summary>
+    /// <summary>Sybenia.Server.Shop.Json.Client: a shop request is valid or not by its DataAnnotations and travels as JSON.</summary>
     public class ShopMessageTests
     {
         static string[] Failed(object o)

@@ -26,7 +26,7 @@ namespace Sybenia.Tests.XFormsDroid
     }
 
     /// <summary>
-    /// Infrastructure.Initialize replaces X.Forms' statics, so these tests share 008's collection and put back its
+    /// Infrastructure.Initialize replaces X.Forms' statics, so these tests share X.Forms' collection and put back its
     /// start afterwards. Each test gets a fresh stand-in device (its own storage folder, all permissions granted,
     /// API 28, density 3) and an empty stand-in Play store. Each test class names the collection itself.
     /// </summary>

@@ -42,7 +42,7 @@ namespace Sybenia.Tests.Droid.Devices
             FabIoC.RegisterSingletonLazy(() => new DeviceInfoService(Activity), typeof(IDeviceInfoService));
             var info = FabIoC.Service<IDeviceInfoService>();
 
-            Assert.Equal("1.0.0", info.BuildVersion); // 003 gives its assembly no version of its own
+            Assert.Equal("1.0.0", info.BuildVersion); // Sybenia.Mobile.Droid gives its assembly no version of its own
         }
 
         [Fact]

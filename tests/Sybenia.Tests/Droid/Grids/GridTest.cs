@@ -11,7 +11,7 @@ using AView = Android.Views.View;
 namespace Sybenia.Tests.Droid.Grids
 {
     /// <summary>
-    /// A grid's renderer as the platform makes it (Forms.Init registers 003's renderers), shown in an activity's window
+    /// A grid's renderer as the platform makes it (Forms.Init registers Sybenia.Mobile.Droid's renderers), shown in an activity's window
     /// on the stand-in's 360 x 640 screen at density 3, with MeasureUtil set as MainActivity sets it.
     /// </summary>
     public abstract class GridTest

@@ -18,7 +18,7 @@ namespace Sybenia.Tests.Droid.Start
     /// <summary>
     /// Starts the app as example/Host does, against a stand-in server of its own: SplashActivity with a launch intent,
     /// then the MainActivity it starts. X.Forms' statics are put back afterwards (DroidTest) and the app's link shut.
-    /// The link's ping loop is an async void (008); xunit waits for those after a void test method, so the tests
+    /// The link's ping loop is an async void (X.Forms); xunit waits for those after a void test method, so the tests
     /// return a Task.
     /// </summary>
     public abstract class AppStartTest : DroidTest, IAsyncLifetime
