@@ -45,11 +45,8 @@ namespace Sybenia.Mobile.Droid.Native.Controls.GridView
 
             currentGridView.RaiseOnScroll(dy, currentRecyclerView.GetVerticalScrollOffset());
 
-            int visibleItemCount = 0;
-            int totalItemcCount = 0;
-            // Holds the last visible position, not a count.
-            visibleItemCount = currentLayoutManager.FindLastVisibleItemPosition();
-            totalItemcCount = currentGridView.ItemsSource?.Count() ?? 0;
+            int lastVisiblePosition = currentLayoutManager.FindLastVisibleItemPosition();
+            int totalItemCount = currentGridView.ItemsSource?.Count() ?? 0;
 
             if (!currentGridView._IsLoading)
             {
@@ -59,7 +56,7 @@ namespace Sybenia.Mobile.Droid.Native.Controls.GridView
 
                 // Fires once the last visible position reaches or passes that value, so scrolling
                 // past it still triggers a load.
-                if ((visibleItemCount) >= totalItemcCount - loadLimit)
+                if (lastVisiblePosition >= totalItemCount - loadLimit)
                 {
                     currentGridView.OnLoadMore();
                 }
