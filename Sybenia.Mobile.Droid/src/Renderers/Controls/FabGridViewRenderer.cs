@@ -38,6 +38,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
         private RecyclerView.LayoutManager _layoutManager;
         private FabRecyclerViewAdapter _adapter;
         private RecyclerView.ItemDecoration _paddingDecoration;
+        private IEnumerable _itemsSource;
 
         float _startEventY = 0;
         float _heightChange = 0;
@@ -222,7 +223,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
 
         /// <summary>
         /// The base class is disposed before the recycler is torn down, so Element may already be
-        /// null here. The null-conditional guards against that.
+        /// null here; the recycler lets go of the source it subscribed to.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
@@ -269,14 +270,14 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
             _recyclerView.Touch += OnRecyclerViewTouched;
 
             // MaxItemsPerRow of 1 gives a plain list. Any other value, including -1, uses a grid
-            // whose span is later set in UpdateGridLayout.
+            // of at least one span, whose span a vertical grid later sets in UpdateGridLayout.
             if (Element.MaxItemsPerRow == 1)
             {
                 _layoutManager = new LinearLayoutManager(Context, Element.IsHorizontal ? (int) Android.Widget.Orientation.Horizontal : (int) Android.Widget.Orientation.Vertical, false);
             }
             else
             {
-                _layoutManager = new GridLayoutManager(Context, (int) Element.MaxItemsPerRow, Element.IsHorizontal ? (int) Android.Widget.Orientation.Horizontal : (int) Android.Widget.Orientation.Vertical, false);
+                _layoutManager = new GridLayoutManager(Context, System.Math.Max(1, (int) Element.MaxItemsPerRow), Element.IsHorizontal ? (int) Android.Widget.Orientation.Horizontal : (int) Android.Widget.Orientation.Vertical, false);
             }
 
             GridViewScrollListener gridViewScrollListener = new GridViewScrollListener(Element, _recyclerView, _layoutManager);
@@ -311,7 +312,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
 
             if (_layoutManager is GridLayoutManager gridLayoutManager)
             {
-                var gridSpanSizeLookup = new GridSpanSizeLookup(_adapter, (int) Element.MaxItemsPerRow)
+                var gridSpanSizeLookup = new GridSpanSizeLookup(_adapter, gridLayoutManager.SpanCount)
                     {
                         SpanIndexCacheEnabled = true
                     };
@@ -341,7 +342,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
         {
             _recyclerView.Touch -= OnRecyclerViewTouched;
 
-            if (Element?.ItemsSource is INotifyCollectionChanged collectionChanged)
+            if (_itemsSource is INotifyCollectionChanged collectionChanged)
             {
                 collectionChanged.CollectionChanged -= OnCollectionChanged;
 
@@ -632,18 +633,18 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls
         }
         
         /// <summary>
-        /// Unsubscribes before subscribing so the handler is attached at most once to the current
-        /// source. It only detaches from the current ItemsSource, so a source that was replaced
-        /// keeps its handler.
+        /// Unsubscribes from the source subscribed last before subscribing to the current one, so
+        /// the handler is attached at most once, and only to the current source.
         /// </summary>
         void SubscribeOnItemsChanged()
         {
-            if (Element?.ItemsSource is INotifyCollectionChanged collectionChanged)
+            if (_itemsSource is INotifyCollectionChanged collectionChanged)
             {
                 collectionChanged.CollectionChanged -= OnCollectionChanged;
             }
 
-            if (Element?.ItemsSource is INotifyCollectionChanged xf)
+            _itemsSource = Element?.ItemsSource;
+            if (_itemsSource is INotifyCollectionChanged xf)
             {
                 xf.CollectionChanged += OnCollectionChanged;
             }

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.Linq;
 using Android.Support.V4.Widget;
 using Android.Support.V7.Widget;
@@ -52,6 +54,50 @@ namespace Sybenia.Tests.Droid.Grids
             Assert.IsType(layout, list.GetLayoutManager());
             Assert.Equal(grid.ItemsSource.Cast<string>(), Shown(list, Item));
             Assert.Equal(places, string.Join(" ", Tops(list)));
+        }
+
+        [Fact]
+        public void AHorizontalGridWithNoRowLimitShowsItsItemsInARow()
+        {
+            var grid = Grid(Items(5), -1);
+            grid.IsHorizontal = true;
+            var list = ListIn(Show<FabGridViewRenderer>(grid).View);
+
+            Assert.Equal("0,0 510,0 1020,0", string.Join(" ", Tops(list)));
+        }
+
+        /// <summary>A source that counts the handlers listening to its changes.</summary>
+        class Source : ObservableCollection<string>
+        {
+            public Source(IEnumerable<string> items) : base(items)
+            {
+            }
+
+            public int Listeners { get; private set; }
+
+            public override event NotifyCollectionChangedEventHandler CollectionChanged
+            {
+                add { Listeners++; base.CollectionChanged += value; }
+                remove { Listeners--; base.CollectionChanged -= value; }
+            }
+        }
+
+        [Fact]
+        public void AReplacedSourceAndTheSourceOfADisposedGridAreLetGo()
+        {
+            var old = new Source(Items(5));
+            var grid = Grid(old, 1);
+            var renderer = Show<FabGridViewRenderer>(grid);
+            var list = ListIn(renderer.View);
+            var next = new Source(Items(3).Select(item => "new " + item));
+
+            grid.ItemsSource = next;
+            old.RemoveAt(0);
+            Assert.Equal((0, 1), (old.Listeners, next.Listeners));
+            Assert.Equal(next, Shown(list, Item));
+
+            renderer.Dispose();
+            Assert.Equal(0, next.Listeners);
         }
 
         [Fact]
