@@ -100,12 +100,12 @@ namespace X.Forms.Droid.Helpers
 
         /// <summary>
         /// Waits up to 8 seconds for the gate and continues even if it was not acquired. While
-        /// permissions are missing it re-requests every second and loops until they are granted,
-        /// with no upper bound.
+        /// permissions are missing it re-requests every second for up to 8 seconds; still missing
+        /// then, it fails.
         /// </summary>
         public static async Task<bool> ExecuteWhenPermissionsGrantedAsync(Action actionSussecc, Android.Content.Context context, string[] permissions, Action actionFailed = null)
         {
-            await _executionSync.WaitAsync(TimeSpan.FromSeconds(CHECK_PERMISSIONS_WAIT_TIME));
+            var isEntered = await _executionSync.WaitAsync(TimeSpan.FromSeconds(CHECK_PERMISSIONS_WAIT_TIME));
             bool isSuccess = false;
             if (AllPermissionsGranted(permissions, context))
             {
@@ -114,19 +114,23 @@ namespace X.Forms.Droid.Helpers
             }
             else
             {
+                var waited = 0;
                 do
                 {
                     RequestPermission(context as AppCompatActivity, permissions, string.Empty);
                     await Task.Delay(CHECK_PERMISSIONS_PERIOD);
+                    waited += CHECK_PERMISSIONS_PERIOD;
                 }
-                while (!AllPermissionsGranted(permissions, context));
+                while (!AllPermissionsGranted(permissions, context) && waited < CHECK_PERMISSIONS_WAIT_TIME * 1000);
 
-                isSuccess = true;
-                actionSussecc?.Invoke();
+                isSuccess = AllPermissionsGranted(permissions, context);
+                if (isSuccess)
+                    actionSussecc?.Invoke();
             }
 
-            // Released whether or not the wait acquired it, so the count can rise above one.
-            _executionSync.Release();
+            // Released only when the wait acquired it, so the count never rises above one.
+            if (isEntered)
+                _executionSync.Release();
             if (!isSuccess)
             {
                 actionFailed?.Invoke();

@@ -68,6 +68,19 @@ namespace Sybenia.Tests.XFormsDroid
         }
 
         [Fact]
+        public async Task APermissionStillDeniedAfterEightSecondsFailsTheCall()
+        {
+            var activity = new AppActivity();
+            int done = 0, failed = 0;
+            DevicePermissions.Deny(Manifest.Permission.Camera);
+
+            var waiting = DeviceHelper.ExecuteWhenPermissionsGrantedAsync(() => done++, activity, CameraAndStorage, () => failed++);
+
+            Assert.False(await waiting.WaitAsync(TimeSpan.FromSeconds(15)));
+            Assert.Equal((0, 1), (done, failed));
+        }
+
+        [Fact]
         public void DpAndPixelsConvertAtTheSystemDensity()
         {
             Android.Content.Res.Resources.System.DisplayMetrics.Density = 2f;
