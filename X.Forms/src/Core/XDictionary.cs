@@ -57,17 +57,26 @@ namespace X.Forms.Core
 		{
 			bool result = false;
 
-			// The check runs outside the lock, so a parallel Add of the same pair can still make
-			// Add throw.
-			if (!baseDictionary.ContainsKey(new Tuple<TPrimaryKey, TSubKey>(primaryKey, subKey)))
-			{
-				Add(primaryKey, subKey, val);
+			// The check and the Add run under one upgradeable lock, so no other write comes between
+			// them: a parallel add of the same pair makes this return false.
+			readerWriterLock.EnterUpgradeableReadLock();
 
-				result = true;
-			}
-			else
+			try
 			{
-				result = false;
+				if (!baseDictionary.ContainsKey(new Tuple<TPrimaryKey, TSubKey>(primaryKey, subKey)))
+				{
+					Add(primaryKey, subKey, val);
+
+					result = true;
+				}
+				else
+				{
+					result = false;
+				}
+			}
+			finally
+			{
+				readerWriterLock.ExitUpgradeableReadLock();
 			}
 
 			return result;

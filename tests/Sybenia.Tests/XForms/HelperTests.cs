@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using X.Forms.Core;
 using X.Forms.Core.Extensions;
@@ -42,6 +44,14 @@ namespace Sybenia.Tests.XForms
             dictionary.Remove("b");
             Assert.False(dictionary.TryGetValue("room", 1, out _));
             Assert.False(dictionary.TryGetValue("room", 2, out _));
+
+            // Threads adding the same pair at once: one adds it, the others are told it is there.
+            for (var round = 0; round < 200; round++)
+            {
+                var start = new Barrier(4);
+                var adds = Enumerable.Range(0, 4).Select(i => Task.Factory.StartNew(() => { start.SignalAndWait(); return dictionary.TryAdd("room", round, "e"); }, TaskCreationOptions.LongRunning));
+                Assert.Single(Task.WhenAll(adds.ToArray()).Result, true);
+            }
         }
 
         class Source
