@@ -104,6 +104,23 @@ namespace Sybenia.Tests.Droid.Renderers
         }
 
         [Fact]
+        public async Task AVideoGivenToAShownRendererPlaysOnANewPlayer()
+        {
+            await Show();
+            await OnMain(() => video._Source = Dash);
+            var first = Player;
+            var next = new XVideoView { _AutoPlay = true, _Source = Clip };
+            next.PlaybackStateChanged += (s, e) => told.Enqueue("next " + e);
+
+            await OnMain(() => renderer.SetElement(next));
+
+            Assert.True(await WaitUntil(() => told.Contains("next Playing")));
+            Assert.NotSame(first, Player);
+            Assert.Equal(Clip, Assert.IsType<ExtractorMediaSource>(Player.MediaSource).Uri.ToString());
+            await OnMain(renderer.Dispose);
+        }
+
+        [Fact]
         public async Task FullScreenLetsTheScreenTurnTurnsAreToldAndHlsIsRefused()
         {
             await Show();

@@ -111,7 +111,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
 
         /// <summary>
         /// The old element's player is stopped and disposed before the new element is bound, so one
-        /// renderer never drives two players.
+        /// renderer never drives two players; the new element gets a new player.
         /// </summary>
         protected override void OnElementChanged(ElementChangedEventArgs<XVideoView> e)
         {
@@ -128,6 +128,10 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
             {
                 Stop();
                 DisposePlayer();
+                isDisposed = isPlayerCreated = isSourceCreated = playerViewAdded = false;
+                _context = Context;
+                if (IsAttachedToWindow)
+                    AddPlayerView();
             }
 
             if (e.NewElement != null)
