@@ -228,6 +228,9 @@ namespace Sybenia.Mobile.Droid.Services.Red5
 
 		public void WentOnForeground()
 		{
+			// As ExecuteStreamAsync's Reconnect: the last role chosen comes back, since going to the
+			// background cleared CurrentStreamBehaviorState.
+			CurrentStreamBehaviorState = roleType;
 			Reconnect(currentStreamId);
 		}
 

@@ -104,6 +104,21 @@ namespace Sybenia.Tests.Droid.Sdks
         }
 
         [Fact]
+        public async Task A_stream_let_go_in_the_background_plays_again_in_the_foreground()
+        {
+            var service = (Red5Service)red5;
+            service.SetRootView(root);
+            await red5.ExecuteStreamAsync(StreamBehaviorType.Subscribe, name);
+            Assert.True(await WaitUntil(() => red5.CurrentStreamBehaviorState == StreamBehaviorType.Subscribe));
+
+            service.WentOnBackground();
+            Assert.True(await WaitUntil(() => red5.CurrentStreamBehaviorState == StreamBehaviorType.None));
+            service.WentOnForeground();
+
+            Assert.True(await WaitUntil(() => PlainJvm.Calls.Count(c => c.Member == "play" && Equals(c.Args[0], name)) == 2));
+        }
+
+        [Fact]
         public async Task Swapping_hands_the_other_device_camera_to_the_broadcast()
         {
             red5.SetRootView(root);
