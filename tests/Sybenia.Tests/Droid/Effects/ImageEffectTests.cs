@@ -109,8 +109,13 @@ namespace Sybenia.Tests.Droid.Effects
             Assert.Equal(url + "photo.png", await Within(loadedUrl));
             Assert.Equal(32, ((BitmapDrawable)renderer.Control.Drawable).Bitmap.Width);
 
-            var layout = Render<StackLayoutRendererWrapper>(new StackLayout { Effects = { new BlurEffect() } });
+            // A draw before the layout has a size leaves the blur to the next draw.
+            var stack = new StackLayout { Effects = { new BlurEffect() } };
+            var layout = Render<StackLayoutRendererWrapper>(stack, 0, 0);
             var behind = Assert.IsType<Android.Widget.ImageView>(layout.GetChildAt(0));
+            behind.ViewTreeObserver.DispatchOnPreDraw();
+            Assert.Null(layout.Background);
+            stack.Layout(new Rectangle(0, 0, 40, 60));
             behind.ViewTreeObserver.DispatchOnPreDraw();
             Assert.Equal((120, 180), (((BitmapDrawable)layout.Background).Bitmap.Width, ((BitmapDrawable)behind.Drawable).Bitmap.Height));
         }

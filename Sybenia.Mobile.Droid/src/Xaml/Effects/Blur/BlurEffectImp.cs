@@ -162,12 +162,14 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.Blur
 
             public bool OnPreDraw()
             {
-                // The listener removes itself at once, so the blur is built on the first draw
-                // only; blurAdded also guards against a repeat.
-                this.imageView.ViewTreeObserver.RemoveOnPreDrawListener(this);
+                // The listener removes itself once the blur is built, so a draw before the
+                // container is measured leaves it waiting for the next; blurAdded also guards
+                // against a repeat.
                 this.imageView.BuildDrawingCache();
                 var map = this.imageView.DrawingCache;
                 this.Blur(map);
+                if (this.blurAdded)
+                    this.imageView.ViewTreeObserver.RemoveOnPreDrawListener(this);
                 return true;
             }
 
