@@ -52,9 +52,14 @@ namespace Sybenia.Tests.Droid.Effects
             Touch(label, (MotionEventActions.Down, 3000, 0, 30), (MotionEventActions.Move, 3010, 30, 30), (MotionEventActions.Move, 3020, 60, 30), (MotionEventActions.Move, 3030, 150, 30), (MotionEventActions.Up, 3040, 160, 30));
             Assert.Equal(new[] { "tap", "tap", "double tap", "long press", "pan Started 0", "pan Running 10", "pan Running 20", "pan Running 50", "pan Completed 50", "swipe Right" }, heard);
 
+            // A drag lifted too slowly for a fling completes too, and the next one starts anew.
+            Touch(label, (MotionEventActions.Down, 5000, 0, 30), (MotionEventActions.Move, 5100, 30, 30), (MotionEventActions.Up, 5600, 30, 30));
+            Touch(label, (MotionEventActions.Down, 6000, 0, 30), (MotionEventActions.Move, 6100, 30, 30), (MotionEventActions.Up, 6600, 30, 30));
+            Assert.Equal(new[] { "pan Started 0", "pan Running 10", "pan Completed 10", "pan Started 0", "pan Running 10", "pan Completed 10" }, heard.Skip(10));
+
             effect._IsDisabled = true;
-            Assert.False(Touch(label, (MotionEventActions.Down, 4000, 30, 30), (MotionEventActions.Up, 4050, 30, 30)));
-            Assert.Equal(10, heard.Count);
+            Assert.False(Touch(label, (MotionEventActions.Down, 7000, 30, 30), (MotionEventActions.Up, 7050, 30, 30)));
+            Assert.Equal(16, heard.Count);
         }
 
         /// <summary>

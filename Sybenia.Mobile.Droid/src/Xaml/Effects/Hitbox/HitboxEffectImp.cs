@@ -70,6 +70,8 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.Hitbox
                         return _touchCatched;
                     } else {
                         _touchCatched = _detector.OnTouchEvent(evnt);
+                        if (evnt.Action == MotionEventActions.Up)
+                            _eventTracker.OnUp();
                         return _touchCatched;
                     }
                 } else {

@@ -169,6 +169,19 @@ namespace Sybenia.Mobile.Droid.Xaml.Effects.Hitbox.Core
             return false;
         }
 
+        /// <summary>
+        /// Called on each Up after the detector: a drag lifted too slowly for a fling completes
+        /// its pan here, with no lift velocity.
+        /// </summary>
+        public void OnUp()
+        {
+            if (_isScrolling)
+            {
+                _velocityX = _velocityY = 0;
+                EndScrolling();
+            }
+        }
+
         private bool Scrolling()
         {
             if (_notOneFingerScrolls)
