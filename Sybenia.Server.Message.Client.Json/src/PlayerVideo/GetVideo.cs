@@ -10,9 +10,9 @@ namespace Sybenia.Server.Message.Client.Json.Current.PlayerVideo
 		public string cmd = "PlayerVideo.getVideo";
 		public string videoId;
 		/// <summary>
-		/// This field is read-only and always false, so a client cannot turn it on.
+		/// Asks for the player's profile with the video; off unless the client turns it on.
 		/// </summary>
-		public readonly bool WithProfile = false;
+		public bool WithProfile = false;
 		public override FluentValidation.Results.ValidationResult Validate() => SelfValidator.Validate(this);
 		private static readonly Validator SelfValidator = new Validator();
 		private sealed class Validator : AbstractRequestValidator<GetVideo>

@@ -3,6 +3,7 @@ using Newtonsoft.Json.Linq;
 using Sybenia.Server.Message.Client.Json.Current.Auth;
 using Sybenia.Server.Message.Client.Json.Current.Payload;
 using Sybenia.Server.Message.Client.Json.Current.Player;
+using Sybenia.Server.Message.Client.Json.Current.PlayerVideo;
 using Xunit;
 using V0Payload = Sybenia.Server.Message.Client.Json.V0.Payload;
 
@@ -33,6 +34,9 @@ namespace Sybenia.Tests.Messages
 
             var unlink = new UnLinkSocialNetwork { requestId = "r2", type = "facebook" };
             Assert.Equal("facebook", JsonConvert.DeserializeObject<UnLinkSocialNetwork>(JsonConvert.SerializeObject(unlink)).type);
+
+            var video = JsonConvert.DeserializeObject<GetVideo>("{\"cmd\":\"PlayerVideo.getVideo\",\"videoId\":\"v1\",\"WithProfile\":true,\"requestId\":\"r3\"}");
+            Assert.True(video.WithProfile);
         }
 
         [Fact]
