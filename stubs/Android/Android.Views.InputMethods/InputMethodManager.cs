@@ -20,6 +20,18 @@ namespace Android.Views.InputMethods
             IsSoftInputShown = !IsSoftInputShown;
         }
 
+        /// <summary>Shows the keyboard for the view that has the focus; false for any other view.</summary>
+        public bool ShowSoftInput(View view, ShowFlags flags)
+        {
+            if (view?.IsFocused != true)
+            {
+                return false;
+            }
+
+            IsSoftInputShown = true;
+            return true;
+        }
+
         /// <summary>True when the keyboard was shown and is now hidden.</summary>
         public bool HideSoftInputFromWindow(IBinder windowToken, HideSoftInputFlags flags)
         {

@@ -76,7 +76,7 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
 
 			// Wrapped lines come from the measured text height; each newline in the text then adds
 			// one more.
-			int lines = (int)(size.Height / _oneLineHeight);
+			int lines = (int)(size.Height / heightForOneLine);
 
 			var count = Control.Text?.Count (c => c == '\n') ?? 0;
 			lines += count;
@@ -116,11 +116,11 @@ namespace Sybenia.Mobile.Droid.Renderers.Controls.XControls
 
 		bool IInputFieldProvider.RequestFocus()
 		{
-			// Forces the keyboard up before focusing the control.
-			GetInputMethod()?.ToggleSoftInput(Android.Views.InputMethods.ShowFlags.Forced, Android.Views.InputMethods.HideSoftInputFlags.ImplicitOnly);
-
 			// A missing Control counts as not focused.
 			_IsFocused = Control?.RequestFocus() ?? false;
+
+			// Forces the keyboard up for the focused control; a toggle would hide one already shown.
+			GetInputMethod()?.ShowSoftInput(Control, Android.Views.InputMethods.ShowFlags.Forced);
 			return _IsFocused;
 		}
 
