@@ -1,6 +1,7 @@
 using Com.Appsflyer;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Android.Content;
 using Sybenia.Mobile.Core.ServicesPlatform.AppsFlyerSdk;
 using Java.Lang;
@@ -82,10 +83,8 @@ namespace Sybenia.Mobile.Droid.Services.AppsFlyerSdk
 
         public void OnInstallConversionDataLoaded(IDictionary<string, string> p0)
         {
-            // Each pass overwrites the field, so only the last key/value pair of the conversion
-            // data is kept; an empty dictionary leaves the previous value.
-            foreach (var convData in p0)
-                ConvertionData = $"{convData.Key} = {convData.Value}";
+            // Every key/value pair of the conversion data is kept, in the SDK's order.
+            ConvertionData = string.Join(", ", p0.Select(convData => $"{convData.Key} = {convData.Value}"));
         }
 
         public void OnInstallConversionFailure(string p0)

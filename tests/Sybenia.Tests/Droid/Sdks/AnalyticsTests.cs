@@ -7,6 +7,7 @@ using Java.Interop;
 using Sybenia.Mobile;
 using Sybenia.Mobile.Core.ServicesPlatform;
 using Sybenia.Mobile.Core.ServicesPlatform.AppsFlyerSdk;
+using Sybenia.Mobile.Droid.Services.AppsFlyerSdk;
 using Sybenia.Mobile.Core.ServicesPlatform.TormeMexSdk;
 using Xunit;
 using static Sybenia.Tests.Bindings.JvmLog;
@@ -77,6 +78,11 @@ namespace Sybenia.Tests.Droid.Sdks
             var tracked = sdk.TrackedEvents.Last();
             Assert.Equal("af_purchase", tracked.Name);
             Assert.Equal(new Dictionary<string, object> { ["af_revenue"] = 4.99, ["af_currency"] = "EUR", ["af_quantity"] = 2, ["first"] = true }, tracked.Values);
+
+            // The SDK tells the app the install's conversion data.
+            var listener = (AppsFlyerSdkService)appsFlyer;
+            listener.OnInstallConversionDataLoaded(new Dictionary<string, string> { ["af_status"] = "Organic", ["is_first_launch"] = "true" });
+            Assert.Equal("af_status = Organic, is_first_launch = true", listener.ConvertionData);
         }
 
         [Fact]
