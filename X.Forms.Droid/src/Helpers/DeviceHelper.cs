@@ -120,10 +120,10 @@ namespace X.Forms.Droid.Helpers
                     RequestPermission(context as AppCompatActivity, permissions, string.Empty);
                     await Task.Delay(CHECK_PERMISSIONS_PERIOD);
                     waited += CHECK_PERMISSIONS_PERIOD;
+                    isSuccess = AllPermissionsGranted(permissions, context);
                 }
-                while (!AllPermissionsGranted(permissions, context) && waited < CHECK_PERMISSIONS_WAIT_TIME * 1000);
+                while (!isSuccess && waited < CHECK_PERMISSIONS_WAIT_TIME * 1000);
 
-                isSuccess = AllPermissionsGranted(permissions, context);
                 if (isSuccess)
                     actionSussecc?.Invoke();
             }
